@@ -1,16 +1,11 @@
-using FarseerPhysics.DebugViews;
 using FarseerPhysics.Dynamics;
 using FarseerPhysics.SamplesFramework;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input.Touch;
-using FarseerPhysics.Common.PolygonManipulation;
-using FarseerPhysics.Common;
 using FarseerPhysics.Factories;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Input;
-using FarseerPhysics.Common.PhysicsLogic;
-using FarseerPhysics.Dynamics.Joints;
 
 namespace SampleV1
 {

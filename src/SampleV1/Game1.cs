@@ -3,7 +3,6 @@ using System.IO.IsolatedStorage;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using FarseerPhysics.SamplesFramework;
@@ -38,6 +37,8 @@ namespace SampleV1
             this.IsMouseVisible = false;
             _graphics = new GraphicsDeviceManager(this);
             _graphics.PreferMultiSampling = true;
+            // MonoGame asks the GL window for the most samples; four is what a software GL offers.
+            _graphics.PreparingDeviceSettings += (sender, e) => e.GraphicsDeviceInformation.PresentationParameters.MultiSampleCount = 4;
             _graphics.PreferredBackBufferWidth = 800;
             _graphics.PreferredBackBufferHeight = 600;
             // 24 pixels per simulation metre, so the 800 pixel wide back buffer spans about 33.3

@@ -1,13 +1,8 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using FarseerPhysics.Common;
 using FarseerPhysics.Dynamics;
-using FarseerPhysics.Dynamics.Joints;
 using FarseerPhysics.Collision;
-using FarseerPhysics.Controllers;
-using FarseerPhysics.Collision.Shapes;
-using FarseerPhysics.DebugViews;
 using FarseerPhysics.SamplesFramework;
 
 namespace SampleV1

@@ -1,18 +1,13 @@
 using System;
 using System.Collections.Generic;
-using FarseerPhysics.DebugViews;
 using FarseerPhysics.Dynamics;
 using FarseerPhysics.SamplesFramework;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input.Touch;
-using FarseerPhysics.Common.PolygonManipulation;
-using FarseerPhysics.Common;
 using FarseerPhysics.Factories;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Input;
-using FarseerPhysics.Common.PhysicsLogic;
-using FarseerPhysics.Dynamics.Joints;
 
 namespace SampleV1
 {

@@ -4,13 +4,9 @@ using Sample.data;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using FarseerPhysics.SamplesFramework;
-using FarseerPhysics.DebugViews;
-using FarseerPhysics.Common;
-using FarseerPhysics.TestbedFarseer;
 using FarseerPhysics.Dynamics;
 using FarseerPhysics.Collision;
 using FarseerPhysics.Dynamics.Contacts;
-using FarseerPhysics.Dynamics.Joints;
 using FarseerPhysics.Factories;
 
 namespace SampleV1

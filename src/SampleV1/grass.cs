@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework;
 using FarseerPhysics.Dynamics;
-using FarseerPhysics.Collision.Shapes;
 using FarseerPhysics.Factories;
 
 namespace SampleV1

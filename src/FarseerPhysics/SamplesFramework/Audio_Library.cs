@@ -27,7 +27,7 @@ namespace FarseerPhysics.SamplesFramework
         }
         public void stopStartSound()
         {
-            // cue stays null until playStartSound has run.
+            // The title menu starts the cue when it loads, so it is set here.
             cue.Pause();
         }
     }

@@ -36,6 +36,7 @@ namespace FarseerPhysics.SamplesFramework
         {
             // Audio lives on the Game1 instance, so this screen must run under Game1.
             this.audio = ((Game1)ScreenManager.Game).audio;
+            audio.playStartSound();
             Texture2D playTexture = ScreenManager.Content.Load<Texture2D>("Man2/Play11");
             Texture2D quitTexture = ScreenManager.Content.Load<Texture2D>("Man2/Quit");
             Texture2D optionTexture = ScreenManager.Content.Load<Texture2D>("Man2/Option");

@@ -96,6 +96,8 @@ namespace FarseerPhysics.SamplesFramework
 
             if (selectman02.Hover && input.MouseState.LeftButton == ButtonState.Pressed)
             {
+                this.ExitScreen();
+                ScreenManager.AddScreen(new Screen1());
             }
 
             if (selectman03.Hover && input.MouseState.LeftButton == ButtonState.Pressed)

@@ -1,12 +1,6 @@
 using FarseerPhysics.Collision;
-using FarseerPhysics.Collision.Shapes;
-using FarseerPhysics.Common;
-using FarseerPhysics.Common.Decomposition;
-using FarseerPhysics.Controllers;
 using FarseerPhysics.Dynamics;
 using FarseerPhysics.Dynamics.Contacts;
-using FarseerPhysics.DebugViews;
-using FarseerPhysics.Dynamics.Joints;
 
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;

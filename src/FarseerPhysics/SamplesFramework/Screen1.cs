@@ -1,7 +1,5 @@
 using FarseerPhysics.Collision;
-using FarseerPhysics.Common;
 using FarseerPhysics.Dynamics;
-using FarseerPhysics.Dynamics.Joints;
 using FarseerPhysics.Factories;
 using FarseerPhysics.SamplesFramework;
 using FarseerPhysics.Dynamics.Contacts;
@@ -164,17 +162,16 @@ namespace FarseerPhysics.SamplesFramework
                 && pig.BodyType == BodyType.Static)
             {
                 //still dragging
-                pig.Position = ConvertUnits.ToSimUnits(ClampPosition(new Vector2(mouseState.X, mouseState.Y)));
+                pig.Position = ConvertUnits.ToSimUnits(ClampPosition(new Vector2(mouseState.X, mouseState.Y)) - Offset);
             }
             if (mouseState.LeftButton == ButtonState.Released && mouseStateLastFrame.LeftButton == ButtonState.Pressed
               && pig.BodyType == BodyType.Static)
             {
-                // Unlike the drag branch above, this clamp uses the mouse position minus Offset.
-                pig.Position = ConvertUnits.ToSimUnits(ClampPosition(new Vector2(mouseState.X, mouseState.Y) - Offset));
+                pig.Position = ConvertUnits.ToSimUnits(ClampPosition(new Vector2(mouseState.X, mouseState.Y)) - Offset);
                 pig.BodyType = BodyType.Dynamic;
                 // Impulse is proportional to the pull distance: a 60-unit pull gives a 10x larger
                 // launch than a 6-unit pull.
-                Vector2 force = (ConvertUnits.ToSimUnits(PivitPoint) - pig.Position) * 100;
+                Vector2 force = (ConvertUnits.ToSimUnits(PivitPoint - Offset) - pig.Position) * 100;
                 pig.ApplyLinearImpulse(force * 0.1f);
             }
 
@@ -183,7 +180,7 @@ namespace FarseerPhysics.SamplesFramework
             if ((mouseState.LeftButton == ButtonState.Released
                 && pig.BodyType == BodyType.Dynamic && (!pig.Awake || IsOutsideBounds(pig.Position))) || Keyboard.GetState().IsKeyDown(Keys.Space))
             {
-                pig.Position = ConvertUnits.ToSimUnits(PivitPoint);
+                pig.Position = ConvertUnits.ToSimUnits(PivitPoint - Offset);
                 pig.BodyType = BodyType.Static;
             }
             mouseStateLastFrame = mouseState;

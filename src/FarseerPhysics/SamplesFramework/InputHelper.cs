@@ -1,0 +1,37 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input;
+
+namespace FarseerPhysics.SamplesFramework
+{
+    /// <summary>
+    /// Mouse and keyboard as read once a frame by the ScreenManager.
+    /// </summary>
+    public class InputHelper
+    {
+        private KeyboardState _keyboardState;
+        private KeyboardState _lastKeyboardState;
+
+        public MouseState MouseState { get; private set; }
+        public Vector2 Cursor { get; private set; }
+
+        /// <summary>
+        /// True while the pointer is inside the viewport.
+        /// </summary>
+        public bool IsCursorValid { get; private set; }
+
+        public void Update(Viewport viewport)
+        {
+            _lastKeyboardState = _keyboardState;
+            _keyboardState = Keyboard.GetState();
+            MouseState = Mouse.GetState();
+            Cursor = new Vector2(MouseState.X, MouseState.Y);
+            IsCursorValid = viewport.Bounds.Contains(MouseState.X, MouseState.Y);
+        }
+
+        public bool IsNewKeyPress(Keys key)
+        {
+            return _keyboardState.IsKeyDown(key) && _lastKeyboardState.IsKeyUp(key);
+        }
+    }
+}
