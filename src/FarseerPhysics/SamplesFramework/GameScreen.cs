@@ -59,7 +59,7 @@ namespace FarseerPhysics.SamplesFramework
         {
             float delta = time == TimeSpan.Zero ? 1 : (float)(gameTime.ElapsedGameTime.TotalMilliseconds / time.TotalMilliseconds);
             _transitionPosition = MathHelper.Clamp(_transitionPosition + delta * direction, 0, 1);
-            return _transitionPosition > 0 && _transitionPosition < 1;
+            return direction < 0 ? _transitionPosition > 0 : _transitionPosition < 1;
         }
 
         public virtual void Draw(GameTime gameTime)
