@@ -71,7 +71,8 @@ namespace FarseerPhysics.Dynamics
             set
             {
                 Velocity = value;
-                WakeUp();
+                if (!Awake)
+                    WakeUp();
             }
         }
 
@@ -79,7 +80,8 @@ namespace FarseerPhysics.Dynamics
         {
             if (_bodyType != BodyType.Dynamic)
                 return;
-            WakeUp();
+            if (!Awake)
+                WakeUp();
             Velocity += impulse / Mass;
         }
 
