@@ -126,6 +126,8 @@ namespace SampleV1.Tests
         {
             using (Process process = Process.Start(new ProcessStartInfo("xdotool", arguments) { UseShellExecute = false }))
                 process.WaitForExit();
+            // xdotool does not wait for the X server: give the input time to reach the game's queue.
+            Thread.Sleep(50);
         }
 
         public static void Press(int x, int y)
@@ -139,12 +141,12 @@ namespace SampleV1.Tests
         }
 
         /// <summary>
-        /// Moves the pointer by a step while the button is held; absolute moves do not reach the
-        /// game then.
+        /// Moves the pointer while the button is held. SDL reads the pointer again only after a
+        /// relative move, and the server accelerates those, so the last pixel is a relative one.
         /// </summary>
-        public static void Drag(int dx, int dy)
+        public static void DragTo(int x, int y)
         {
-            Xdo("mousemove_relative -- " + dx + " " + dy);
+            Xdo("mousemove " + (x - 1) + " " + y + " mousemove_relative -- 1 0");
         }
 
         public static void Key(string key, bool down)

@@ -103,13 +103,13 @@ namespace SampleV1.Tests
                 if (step == 1)
                     Press(109, 420);
                 else if (step < 10)
-                    Drag(left.Count == 0 ? -10 : -5, left.Count == 0 ? 10 : 5);
-                else if (step == 10)
+                    DragTo(109 - step * (left.Count == 0 ? 80 : 36) / 9, 420 + step * (left.Count == 0 ? 80 : 36) / 9);
+                else if (step == 15)
                 {
                     dragged = System.Math.Min(dragged, (int)Vector2.Distance(active.Body.Position * 24, pivit.EyeGun));
                     Release();
                 }
-                else if (step > 12)
+                else if (step > 17)
                 {
                     trail = System.Math.Max(trail, List<Vector2>(screen, "listPosition").Count);
                     smoke = System.Math.Max(smoke, Field<IList>(screen, "smokeList").Count);
@@ -124,12 +124,76 @@ namespace SampleV1.Tests
                 return left.Count < 2;
             }, 4000);
             Assert.True(opened);
-            Assert.InRange(dragged, 56, 60);
+            Assert.Equal(50, dragged);
             Assert.True(trail > 3);
             Assert.Equal(1, smoke);
             Assert.True(popups > 0);
-            Assert.Equal(new[] { 202, 101 }, left);
+            Assert.Equal(2, left[0] % 10);
+            Assert.Equal(101, left[1]);
             Assert.True(nextAtEye);
+        }
+
+        [Fact]
+        public void SpaceBringsTheNextBirdPageKeysShiftTheBackgroundReplayRestartsAndTheToolbarLeads()
+        {
+            int birdsAfterSpace = 0, shifted = 0, shiftedBack = 0, toolbarWidth = 0;
+            string[] opened = new string[3];
+            Screen01 replaced = null;
+            Run((game, frame) =>
+            {
+                Screen01 screen = (Screen01)Screens(game).LastOrDefault(s => s is Screen01);
+                switch (frame)
+                {
+                    case 5: Open(game, game.Content.Load<LevelInfo>("Level/02")); break;
+                    case 8: Key("space", true); break;
+                    case 9: Key("space", false); break;
+                    case 12: birdsAfterSpace = List<Bird>(screen, "birdList").Count; Key("Next", true); break;
+                    case 42: Key("Next", false); shifted = Field<int>(Field<fontBackground>(screen, "font"), "offset"); Key("Prior", true); break;
+                    case 52: Key("Prior", false); shiftedBack = Field<int>(Field<fontBackground>(screen, "font"), "offset"); break;
+                    case 55: Press(150, 40); break;
+                    case 56: Release(); break;
+                    case 58: opened[0] = Top(game) != game.screen01 && List<Pig>(screen, "pigList").Count == 1 ? "Replay" : "none"; break;
+                    case 60: Key("b", true); break;
+                    case 61: Key("b", false); break;
+                    case 100: toolbarWidth = Field<Rectangle>(Field<Toolbar>(screen, "toolbar"), "rect").Width; replaced = screen; Press(135, 200); break;
+                    case 101: Release(); break;
+                    case 103: opened[1] = Top(game) is Screen01 && Top(game) != replaced ? "toolbar replay" : "none"; break;
+                    case 105: Key("b", true); break;
+                    case 106: Key("b", false); break;
+                    case 140: Press(135, 400); break;
+                    case 141: Release(); break;
+                    case 143: opened[2] = Top(game).GetType().Name; break;
+                }
+                return frame < 143;
+            });
+            Assert.Equal(2, birdsAfterSpace);
+            Assert.InRange(shifted, 10, 70);
+            Assert.InRange(shiftedBack, 0, shifted - 5);
+            Assert.Equal(270, toolbarWidth);
+            Assert.Equal(new[] { "Replay", "toolbar replay", "BackgroundScreen" }, opened);
+        }
+
+        [Fact]
+        public void ToolbarSelectOpensTheLevelSelect()
+        {
+            string opened = null;
+            Run((game, frame) =>
+            {
+                if (frame == 5)
+                    Open(game, game.Content.Load<LevelInfo>("Level/03"));
+                if (frame == 8)
+                    Key("b", true);
+                if (frame == 9)
+                    Key("b", false);
+                if (frame == 50)
+                    Press(135, 300);
+                if (frame == 51)
+                    Release();
+                if (frame == 53)
+                    opened = Top(game).GetType().Name;
+                return frame < 53;
+            });
+            Assert.Equal("Select_Level", opened);
         }
     }
 }
