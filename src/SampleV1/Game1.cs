@@ -37,7 +37,7 @@ namespace SampleV1
             this.IsMouseVisible = false;
             _graphics = new GraphicsDeviceManager(this);
             _graphics.PreferMultiSampling = true;
-            // MonoGame asks the GL window for the most samples; four is what a software GL offers.
+            // MonoGame asks the GL window for more samples than a software GL has; it offers four.
             _graphics.PreparingDeviceSettings += (sender, e) => e.GraphicsDeviceInformation.PresentationParameters.MultiSampleCount = 4;
             _graphics.PreferredBackBufferWidth = 800;
             _graphics.PreferredBackBufferHeight = 600;
