@@ -9,6 +9,9 @@ namespace FarseerPhysics.SamplesFramework
     /// </summary>
     public abstract class GameScreen
     {
+        /// <summary>
+        /// 1 when fully off, 0 when fully on.
+        /// </summary>
         private float _transitionPosition = 1;
 
         public ScreenManager ScreenManager { get; internal set; }
@@ -17,14 +20,6 @@ namespace FarseerPhysics.SamplesFramework
         public TimeSpan TransitionOffTime { get; protected set; }
         public bool IsExiting { get; internal set; }
         public bool HasCursor { get; set; }
-
-        /// <summary>
-        /// 1 when fully off, 0 when fully on.
-        /// </summary>
-        public float TransitionPosition
-        {
-            get { return _transitionPosition; }
-        }
 
         public virtual void LoadContent()
         {
