@@ -52,7 +52,19 @@ namespace FarseerPhysics.Dynamics
             if (_stepping)
                 _removed.Add(body);
             else
-                _bodies.Remove(body);
+                Remove(body);
+        }
+
+        /// <summary>
+        /// Bodies asleep against the one that leaves wake up, so that nothing rests on a gap.
+        /// </summary>
+        private void Remove(Body body)
+        {
+            if (!_bodies.Remove(body))
+                return;
+            foreach (Body b in _bodies)
+                if (!b.Awake && Collide(new Contact { BodyA = body, BodyB = b }))
+                    b.WakeUp();
         }
 
         public void Step(float dt)
@@ -112,7 +124,7 @@ namespace FarseerPhysics.Dynamics
             }
             _stepping = false;
             foreach (Body b in _removed)
-                _bodies.Remove(b);
+                Remove(b);
             _removed.Clear();
         }
 
@@ -133,8 +145,9 @@ namespace FarseerPhysics.Dynamics
                     if (!Collide(c))
                         continue;
                     Body sleeper = !a.Awake ? a : !b.Awake ? b : null;
-                    if (sleeper != null && sleeper.BodyType == BodyType.Dynamic
-                        && Vector2.Dot(b.Velocity - a.Velocity, c.Normal) < -WakeSpeed)
+                    Body mover = sleeper == a ? b : a;
+                    if (sleeper != null && sleeper.BodyType == BodyType.Dynamic && (mover.SleepTime == 0
+                        || Vector2.Dot(b.Velocity - a.Velocity, c.Normal) < -WakeSpeed))
                         sleeper.WakeUp();
                     contacts.Add(c);
                 }
