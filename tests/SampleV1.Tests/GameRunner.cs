@@ -17,8 +17,8 @@ namespace SampleV1.Tests
     /// Starts Game1 once, as Program.Main does, and keeps it running on its own thread (MonoGame
     /// starts its audio once per process). The first 70 frames are recorded for the start test;
     /// after that each test's script is called once a frame, after the screens have updated, on a
-    /// fresh title menu, one update a frame. Input goes through the X server with xdotool, so
-    /// tests need a display.
+    /// fresh title menu and level screen, one update of 1/60 s a frame. Input goes through the X
+    /// server with xdotool, so tests need a display.
     /// </summary>
     public static class GameRunner
     {
@@ -94,13 +94,16 @@ namespace SampleV1.Tests
                     {
                         if (_frame == 0)
                         {
-                            // One update a tick, so that each update sees the input sent before it.
-                            game.IsFixedTimeStep = false;
                             foreach (GameScreen screen in Screens(game).ToArray())
                                 game.ScreenManager.RemoveScreen(screen);
+                            game.screen01 = new Screen01();
                             game.ScreenManager.AddScreen(new BackgroundScreen());
                         }
-                        if (_script(game, ++_frame))
+                        // Forgetting the time the script took keeps one update a tick, each of 1/60 s,
+                        // so that every update sees the input sent before it.
+                        bool more = _script(game, ++_frame);
+                        game.ResetElapsedTime();
+                        if (more)
                             return;
                     }
                     catch (Exception e)

@@ -10,10 +10,10 @@ namespace SampleV1.Tests
     public class Screen1Tests
     {
         [Fact]
-        public void TheSecondPackOpensScreen1WhoseProjectileShattersTheBrickItHitsAndComesBack()
+        public void TheSecondPackOpensScreen1WhoseProjectileShattersBricksAndBreaksATargetAndComesBack()
         {
             bool opened = false, underPointer = false, back = false;
-            int bricks = 0, pieces = 0;
+            int bricks = 0, pieces = 0, targets = 0;
             Run((game, frame) =>
             {
                 Screen1 screen = Top(game) as Screen1;
@@ -24,10 +24,10 @@ namespace SampleV1.Tests
                     case 10: Press(490, 305); break;
                     case 11: Release(); break;
                     case 15: opened = screen != null; Press(70, 500); break;
-                    case 16: DragTo(40, 500); break;
-                    case 17: DragTo(10, 500); break;
+                    case 16: DragTo(50, 510); break;
+                    case 17: DragTo(30, 520); break;
                     case 20:
-                        underPointer = Vector2.Distance(ConvertUnits.ToDisplayUnits(Field<Body>(screen, "pig").Position) + new Vector2(400, 300), new Vector2(10, 500)) < 0.01f;
+                        underPointer = Vector2.Distance(ConvertUnits.ToDisplayUnits(Field<Body>(screen, "pig").Position) + new Vector2(400, 300), new Vector2(30, 520)) < 0.01f;
                         Release();
                         break;
                 }
@@ -35,13 +35,16 @@ namespace SampleV1.Tests
                     return true;
                 bricks = Field<List<Body>>(screen, "bricks").Count;
                 pieces = Field<List<Body>>(screen, "brickPiece").Count;
+                targets = Field<List<Body>>(screen, "birds").Count;
                 Body projectile = Field<Body>(screen, "pig");
                 back = projectile.BodyType == BodyType.Static && Vector2.Distance(ConvertUnits.ToDisplayUnits(projectile.Position), new Vector2(-330, 200)) < 0.01f;
                 return !back;
             }, 3000);
             Assert.True(opened);
             Assert.True(underPointer);
-            Assert.Equal((3, 20), (bricks, pieces));
+            Assert.InRange(bricks, 1, 3);
+            Assert.Equal(20 * (4 - bricks), pieces);
+            Assert.Equal(2, targets);
             Assert.True(back);
         }
 
