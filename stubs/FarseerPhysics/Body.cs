@@ -13,7 +13,6 @@ namespace FarseerPhysics.Dynamics
 
     public class Body
     {
-        internal World World;
         internal float Radius;
         internal Vector2 HalfSize;
         internal float Mass;
@@ -22,9 +21,8 @@ namespace FarseerPhysics.Dynamics
         internal Vector2 Velocity;
         private BodyType _bodyType = BodyType.Static;
 
-        internal Body(World world, float density, float radius, Vector2 halfSize)
+        internal Body(float density, float radius, Vector2 halfSize)
         {
-            World = world;
             Radius = radius;
             HalfSize = halfSize;
             float area = radius > 0 ? MathHelper.Pi * radius * radius : 4 * halfSize.X * halfSize.Y;
@@ -48,7 +46,7 @@ namespace FarseerPhysics.Dynamics
         public float Restitution { get; set; }
         public float Friction { get; set; }
         public object UserData { get; set; }
-        public bool Awake { get; set; }
+        public bool Awake { get; internal set; }
 
         public BodyType BodyType
         {

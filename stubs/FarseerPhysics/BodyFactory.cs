@@ -8,12 +8,12 @@ namespace FarseerPhysics.Factories
     {
         public static Body CreateRectangle(World world, float width, float height, float density)
         {
-            return world.Add(new Body(world, density, 0, new Vector2(width / 2, height / 2)));
+            return world.Add(new Body(density, 0, new Vector2(width / 2, height / 2)));
         }
 
         public static Body CreateCircle(World world, float radius, float density)
         {
-            return world.Add(new Body(world, density, radius, Vector2.Zero));
+            return world.Add(new Body(density, radius, Vector2.Zero));
         }
     }
 }
