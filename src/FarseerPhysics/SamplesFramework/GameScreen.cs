@@ -4,8 +4,8 @@ using Microsoft.Xna.Framework;
 namespace FarseerPhysics.SamplesFramework
 {
     /// <summary>
-    /// A layer of the game that the ScreenManager loads, updates, draws and removes. A screen fades
-    /// on over TransitionOnTime and off over TransitionOffTime.
+    /// A layer of the game that the ScreenManager loads, updates, draws and removes. A screen
+    /// transitions on over TransitionOnTime and off over TransitionOffTime.
     /// </summary>
     public abstract class GameScreen
     {

@@ -51,6 +51,8 @@ namespace FarseerPhysics.SamplesFramework
             for (int i = _screensToUpdate.Count - 1; i >= 0; --i)
             {
                 GameScreen screen = _screensToUpdate[i];
+                if (!_screens.Contains(screen))
+                    continue;
                 screen.Update(gameTime, otherScreenHasFocus, coveredByOtherScreen);
                 if (screen.ScreenState == ScreenState.TransitionOn || screen.ScreenState == ScreenState.Active)
                 {
@@ -67,7 +69,7 @@ namespace FarseerPhysics.SamplesFramework
         public override void Draw(GameTime gameTime)
         {
             bool hasCursor = false;
-            foreach (GameScreen screen in _screens.ToArray())
+            foreach (GameScreen screen in _screens)
             {
                 if (screen.ScreenState == ScreenState.Hidden)
                     continue;
@@ -97,7 +99,6 @@ namespace FarseerPhysics.SamplesFramework
         public void RemoveScreen(GameScreen screen)
         {
             _screens.Remove(screen);
-            _screensToUpdate.Remove(screen);
         }
     }
 }
