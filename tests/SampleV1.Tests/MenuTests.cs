@@ -94,15 +94,16 @@ namespace SampleV1.Tests
                     case 6: Release(); break;
                     case 10: Press(300, 300); break;
                     case 11: Release(); break;
+                    // Each Back is held for some frames over the Back or Quit of the screen it opens.
                     case 13: seen[0] = Top(game).GetType().Name; Press(50, 560); break;
-                    case 14: Release(); break;
-                    case 16: seen[1] = Top(game).GetType().Name; Press(685, 300); break;
-                    case 17: Release(); break;
-                    case 19: seen[2] = Top(game).GetType().Name; Press(50, 560); break;
-                    case 20: Release(); break;
-                    case 22: seen[3] = Top(game).GetType().Name; break;
+                    case 18: Release(); break;
+                    case 20: seen[1] = Top(game).GetType().Name; Press(685, 300); break;
+                    case 21: Release(); break;
+                    case 23: seen[2] = Top(game).GetType().Name; Press(50, 560); break;
+                    case 28: Release(); break;
+                    case 30: seen[3] = Top(game).GetType().Name; break;
                 }
-                return frame < 22;
+                return frame < 30;
             });
             Assert.Equal(new[] { "Select_Level", "Man3", "Man3", "BackgroundScreen" }, seen);
         }

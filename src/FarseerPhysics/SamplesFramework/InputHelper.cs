@@ -11,6 +11,7 @@ namespace FarseerPhysics.SamplesFramework
     {
         private KeyboardState _keyboardState;
         private KeyboardState _lastKeyboardState;
+        private MouseState _lastMouseState;
 
         public MouseState MouseState { get; private set; }
         public Vector2 Cursor { get; private set; }
@@ -24,6 +25,7 @@ namespace FarseerPhysics.SamplesFramework
         {
             _lastKeyboardState = _keyboardState;
             _keyboardState = Keyboard.GetState();
+            _lastMouseState = MouseState;
             MouseState = Mouse.GetState();
             Cursor = new Vector2(MouseState.X, MouseState.Y);
             IsCursorValid = viewport.Bounds.Contains(MouseState.X, MouseState.Y);
@@ -32,6 +34,15 @@ namespace FarseerPhysics.SamplesFramework
         public bool IsNewKeyPress(Keys key)
         {
             return _keyboardState.IsKeyDown(key) && _lastKeyboardState.IsKeyUp(key);
+        }
+
+        /// <summary>
+        /// True on the frame the left button goes down, so a press held since an earlier screen
+        /// is not new to the screen that follows it.
+        /// </summary>
+        public bool IsNewLeftButtonPress()
+        {
+            return MouseState.LeftButton == ButtonState.Pressed && _lastMouseState.LeftButton == ButtonState.Released;
         }
     }
 }

@@ -108,7 +108,8 @@ namespace FarseerPhysics.SamplesFramework
             {
             }
 
-            if (Back1.Hover && input.MouseState.LeftButton == ButtonState.Pressed)
+            // Back takes only a new press: the level select's Back lies over it.
+            if (Back1.Hover && input.IsNewLeftButtonPress())
             {
                 ExitScreen();
                 ScreenManager.AddScreen(new BackgroundScreen());
