@@ -289,8 +289,9 @@ namespace SampleV1
             toolbar.Update(gameTime);
             toolbar.HandleInput(input, gameTime);
             // Each button leaves this screen before adding the next one. Replay builds a new
-            // Screen01 from the same level and textures.
-            if (Replay.Hover == true && mouseState.LeftButton == ButtonState.Pressed)
+            // Screen01 from the same level and textures, on a new press only, so the press is not
+            // taken again by the screen it builds.
+            if (Replay.Hover == true && input.IsNewLeftButtonPress())
             {
                 this.ExitScreen();
                 Screen01 s = new Screen01();

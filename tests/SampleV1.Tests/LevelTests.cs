@@ -150,9 +150,10 @@ namespace SampleV1.Tests
                     case 12: birdsAfterSpace = List<Bird>(screen, "birdList").Count; Key("Next", true); break;
                     case 42: Key("Next", false); shifted = Field<int>(Field<fontBackground>(screen, "font"), "offset"); Key("Prior", true); break;
                     case 52: Key("Prior", false); shiftedBack = Field<int>(Field<fontBackground>(screen, "font"), "offset"); break;
-                    case 55: Press(150, 40); break;
-                    case 56: Release(); break;
-                    case 58: opened[0] = Top(game) != game.screen01 && List<Pig>(screen, "pigList").Count == 1 ? "Replay" : "none"; break;
+                    case 55: replaced = screen; Press(150, 40); break;
+                    case 57: replaced = screen == replaced ? null : screen; break;
+                    case 58: Release(); break;
+                    case 59: opened[0] = screen == replaced && screen != game.screen01 && List<Pig>(screen, "pigList").Count == 1 ? "Replay" : "none"; break;
                     case 60: Key("b", true); break;
                     case 61: Key("b", false); break;
                     case 100: toolbarWidth = Field<Rectangle>(Field<Toolbar>(screen, "toolbar"), "rect").Width; replaced = screen; Press(135, 200); break;
