@@ -151,9 +151,8 @@ namespace SampleV1
                 this.level18.Hover = false;
                 this.Back2.Hover = false;
             }
-            // Level 1 fires on a press-then-release edge: the button was down last frame and is up
-            // now. Every other button fires on any frame in which the left button is down while
-            // hovering.
+            // Each stage fires on a press-then-release edge: the button was down last frame and is
+            // up now. Back fires on any frame in which the left button is down while hovering.
             if (this.level1.Hover && (state.LeftButton == ButtonState.Released) && (this.mouseLastFrame.LeftButton == ButtonState.Pressed))
             {
                 // This screen starts its exit before the next screen is added, so both are in the
@@ -175,7 +174,7 @@ namespace SampleV1
             // More than one branch in this method could run in one frame only if several buttons
             // report Hover together. The buttons are 100 px apart, so this depends on texture
             // sizes staying under that spacing.
-            if (this.level2.Hover&& (state.LeftButton == ButtonState.Pressed))
+            if (this.level2.Hover && (state.LeftButton == ButtonState.Released) && (this.mouseLastFrame.LeftButton == ButtonState.Pressed))
             {
                 base.ExitScreen();
                 Screen01 component = ((Game1)base.ScreenManager.Game).screen01;
@@ -184,7 +183,7 @@ namespace SampleV1
                 base.ScreenManager.RemoveScreen(component);
                 base.ScreenManager.AddScreen(component);
             }
-            if (this.level3.Hover&&(state.LeftButton == ButtonState.Pressed))
+            if (this.level3.Hover && (state.LeftButton == ButtonState.Released) && (this.mouseLastFrame.LeftButton == ButtonState.Pressed))
             {
                 base.ExitScreen();
                 Screen01 component = ((Game1)base.ScreenManager.Game).screen01;
@@ -193,7 +192,7 @@ namespace SampleV1
                 base.ScreenManager.RemoveScreen(component);
                 base.ScreenManager.AddScreen(component);
             }
-            if (this.level4.Hover&&(state.LeftButton == ButtonState.Pressed))
+            if (this.level4.Hover && (state.LeftButton == ButtonState.Released) && (this.mouseLastFrame.LeftButton == ButtonState.Pressed))
             {
                 base.ExitScreen();
                 Screen01 component = ((Game1)base.ScreenManager.Game).screen01;
@@ -202,7 +201,7 @@ namespace SampleV1
                 base.ScreenManager.RemoveScreen(component);
                 base.ScreenManager.AddScreen(component);
             }
-            if (this.level5.Hover && (state.LeftButton == ButtonState.Pressed))
+            if (this.level5.Hover && (state.LeftButton == ButtonState.Released) && (this.mouseLastFrame.LeftButton == ButtonState.Pressed))
             {
                 base.ExitScreen();
                 Screen01 component = ((Game1)base.ScreenManager.Game).screen01;
@@ -211,7 +210,7 @@ namespace SampleV1
                 base.ScreenManager.RemoveScreen(component);
                 base.ScreenManager.AddScreen(component);
             }
-            if (this.level6.Hover && (state.LeftButton == ButtonState.Pressed))
+            if (this.level6.Hover && (state.LeftButton == ButtonState.Released) && (this.mouseLastFrame.LeftButton == ButtonState.Pressed))
             {
                 base.ExitScreen();
                 Screen01 component = ((Game1)base.ScreenManager.Game).screen01;
@@ -220,7 +219,7 @@ namespace SampleV1
                 base.ScreenManager.RemoveScreen(component);
                 base.ScreenManager.AddScreen(component);
             }
-            if (this.level7.Hover && (state.LeftButton == ButtonState.Pressed))
+            if (this.level7.Hover && (state.LeftButton == ButtonState.Released) && (this.mouseLastFrame.LeftButton == ButtonState.Pressed))
             {
                 base.ExitScreen();
                 Screen01 component = ((Game1)base.ScreenManager.Game).screen01;
@@ -231,7 +230,7 @@ namespace SampleV1
                 base.ScreenManager.RemoveScreen(component);
                 base.ScreenManager.AddScreen(component);
             }
-            if (this.level8.Hover && (state.LeftButton == ButtonState.Pressed))
+            if (this.level8.Hover && (state.LeftButton == ButtonState.Released) && (this.mouseLastFrame.LeftButton == ButtonState.Pressed))
             {
                 base.ExitScreen();
                 Screen01 component = ((Game1)base.ScreenManager.Game).screen01;
@@ -240,7 +239,7 @@ namespace SampleV1
                 base.ScreenManager.RemoveScreen(component);
                 base.ScreenManager.AddScreen(component);
             }
-            if (this.level9.Hover && (state.LeftButton == ButtonState.Pressed))
+            if (this.level9.Hover && (state.LeftButton == ButtonState.Released) && (this.mouseLastFrame.LeftButton == ButtonState.Pressed))
             {
                 base.ExitScreen();
                 Screen01 component = ((Game1)base.ScreenManager.Game).screen01;
@@ -249,7 +248,7 @@ namespace SampleV1
                 base.ScreenManager.RemoveScreen(component);
                 base.ScreenManager.AddScreen(component);
             }
-            if (this.level10.Hover && (state.LeftButton == ButtonState.Pressed))
+            if (this.level10.Hover && (state.LeftButton == ButtonState.Released) && (this.mouseLastFrame.LeftButton == ButtonState.Pressed))
             {
                 base.ExitScreen();
                 Screen01 component = ((Game1)base.ScreenManager.Game).screen01;
@@ -258,7 +257,7 @@ namespace SampleV1
                 base.ScreenManager.RemoveScreen(component);
                 base.ScreenManager.AddScreen(component);
             }
-            if (this.level11.Hover && (state.LeftButton == ButtonState.Pressed))
+            if (this.level11.Hover && (state.LeftButton == ButtonState.Released) && (this.mouseLastFrame.LeftButton == ButtonState.Pressed))
             {
                 base.ExitScreen();
                 Screen01 component = ((Game1)base.ScreenManager.Game).screen01;
@@ -268,7 +267,7 @@ namespace SampleV1
                 base.ScreenManager.RemoveScreen(component);
                 base.ScreenManager.AddScreen(component);
             }
-            if (this.level12.Hover && (state.LeftButton == ButtonState.Pressed))
+            if (this.level12.Hover && (state.LeftButton == ButtonState.Released) && (this.mouseLastFrame.LeftButton == ButtonState.Pressed))
             {
                 base.ExitScreen();
                 Screen01 component = ((Game1)base.ScreenManager.Game).screen01;
@@ -279,7 +278,7 @@ namespace SampleV1
                 base.ScreenManager.RemoveScreen(component);
                 base.ScreenManager.AddScreen(component);
             }
-            if (this.level13.Hover && (state.LeftButton == ButtonState.Pressed))
+            if (this.level13.Hover && (state.LeftButton == ButtonState.Released) && (this.mouseLastFrame.LeftButton == ButtonState.Pressed))
             {
                 base.ExitScreen();
                 Screen01 component = ((Game1)base.ScreenManager.Game).screen01;
@@ -288,7 +287,7 @@ namespace SampleV1
                 base.ScreenManager.RemoveScreen(component);
                 base.ScreenManager.AddScreen(component);
             }
-            if (this.level14.Hover && (state.LeftButton == ButtonState.Pressed))
+            if (this.level14.Hover && (state.LeftButton == ButtonState.Released) && (this.mouseLastFrame.LeftButton == ButtonState.Pressed))
             {
                 base.ExitScreen();
                 Screen01 component = ((Game1)base.ScreenManager.Game).screen01;
@@ -297,7 +296,7 @@ namespace SampleV1
                 base.ScreenManager.RemoveScreen(component);
                 base.ScreenManager.AddScreen(component);
             }
-            if (this.level15.Hover && (state.LeftButton == ButtonState.Pressed))
+            if (this.level15.Hover && (state.LeftButton == ButtonState.Released) && (this.mouseLastFrame.LeftButton == ButtonState.Pressed))
             {
                 base.ExitScreen();
                 Screen01 component = ((Game1)base.ScreenManager.Game).screen01;
@@ -307,7 +306,7 @@ namespace SampleV1
                 base.ScreenManager.RemoveScreen(component);
                 base.ScreenManager.AddScreen(component);
             }
-            if (this.level16.Hover && (state.LeftButton == ButtonState.Pressed))
+            if (this.level16.Hover && (state.LeftButton == ButtonState.Released) && (this.mouseLastFrame.LeftButton == ButtonState.Pressed))
             {
                 base.ExitScreen();
                 Screen01 component = ((Game1)base.ScreenManager.Game).screen01;
@@ -316,7 +315,7 @@ namespace SampleV1
                 base.ScreenManager.RemoveScreen(component);
                 base.ScreenManager.AddScreen(component);
             }
-            if (this.level17.Hover && (state.LeftButton == ButtonState.Pressed))
+            if (this.level17.Hover && (state.LeftButton == ButtonState.Released) && (this.mouseLastFrame.LeftButton == ButtonState.Pressed))
             {
                 base.ExitScreen();
                 Screen01 component = ((Game1)base.ScreenManager.Game).screen01;
@@ -325,7 +324,7 @@ namespace SampleV1
                 base.ScreenManager.RemoveScreen(component);
                 base.ScreenManager.AddScreen(component);
             }
-            if (this.level18.Hover && (state.LeftButton == ButtonState.Pressed))
+            if (this.level18.Hover && (state.LeftButton == ButtonState.Released) && (this.mouseLastFrame.LeftButton == ButtonState.Pressed))
             {
                 base.ExitScreen();
                 Screen01 component = ((Game1)base.ScreenManager.Game).screen01;
@@ -342,8 +341,10 @@ namespace SampleV1
                 base.ScreenManager.AddScreen(new Man3());
             }
             // Saved after all checks so the next call can detect the press-to-release edge used by
-            // level 1.
-            this.mouseLastFrame = state;
+            // the stages. A press held since the screen before is not saved, so letting it go
+            // picks no stage.
+            if (state.LeftButton == ButtonState.Released || input.IsNewLeftButtonPress())
+                this.mouseLastFrame = state;
         }
 
         /// <summary>

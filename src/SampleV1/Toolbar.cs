@@ -146,7 +146,8 @@ namespace SampleV1
         /// <param name="input">The input.</param>
         public void HandleInput(InputHelper input,GameTime gameTime)
         {
-            if (input.IsCursorValid)
+            // Hidden buttons keep their last positions, so they take the cursor only while shown.
+            if (input.IsCursorValid && isVisible)
             {
                 selectButton.Collide(input.Cursor);
                 replayButton.Collide(input.Cursor);
@@ -154,7 +155,8 @@ namespace SampleV1
             }
             else
             {
-                // Clears hover so no button stays highlighted while the cursor is invalid.
+                // Clears hover so no button stays highlighted while the cursor is invalid or the
+                // panel is closed.
                 selectButton.Hover = false;
                 replayButton.Hover = false;
                 menuButton.Hover = false;

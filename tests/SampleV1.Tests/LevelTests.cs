@@ -178,22 +178,32 @@ namespace SampleV1.Tests
         public void ToolbarSelectOpensTheLevelSelect()
         {
             string opened = null;
+            bool stayed = false;
             Run((game, frame) =>
             {
                 if (frame == 5)
                     Open(game, game.Content.Load<LevelInfo>("Level/03"));
-                if (frame == 8)
+                if (frame == 8 || frame == 50 || frame == 110)
                     Key("b", true);
-                if (frame == 9)
+                if (frame == 9 || frame == 51 || frame == 111)
                     Key("b", false);
-                if (frame == 50)
-                    Press(135, 300);
-                if (frame == 51)
+                // The closed toolbar's buttons take no press.
+                if (frame == 100)
+                    Press(35, 300);
+                if (frame == 101)
                     Release();
-                if (frame == 53)
+                if (frame == 103)
+                    stayed = Top(game) is Screen01;
+                // Held over the level select's seventh stage, and let go there.
+                if (frame == 150)
+                    Press(135, 300);
+                if (frame == 156)
+                    Release();
+                if (frame == 159)
                     opened = Top(game).GetType().Name;
-                return frame < 53;
+                return frame < 159;
             });
+            Assert.True(stayed);
             Assert.Equal("Select_Level", opened);
         }
     }
