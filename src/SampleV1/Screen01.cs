@@ -430,6 +430,8 @@ namespace SampleV1
         private Vector2 ClampPosition(Vector2 position)
         {
             Vector2 distance = pivit.EyeGun - position;
+            if (distance == Vector2.Zero)
+                return position;
             float factor = MathHelper.Clamp(distance.Length(), 10f, 60f) / distance.Length();
             distance.X *= factor;
             distance.Y *= factor;

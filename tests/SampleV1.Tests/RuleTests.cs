@@ -155,7 +155,7 @@ namespace SampleV1.Tests
         {
             List<State> states = new List<State>();
             Vector2 eye = Vector2.Zero, drawnEye = Vector2.Zero, defaultEye = Vector2.Zero, levelEye = Vector2.Zero;
-            Vector2[] clamped = new Vector2[2];
+            Vector2[] clamped = new Vector2[3];
             Point[] cursorFrames = new Point[2];
             List<BrickSizeType> sizes = new List<BrickSizeType>();
             List<bool> textures = new List<bool>();
@@ -212,6 +212,7 @@ namespace SampleV1.Tests
                     levelEye = Field<Pivit>(screen, "pivit").EyeGun;
                     clamped[0] = (Vector2)Call(screen, "ClampPosition", levelEye + new Vector2(-100, 0)) - levelEye;
                     clamped[1] = (Vector2)Call(screen, "ClampPosition", levelEye + new Vector2(0, 2)) - levelEye;
+                    clamped[2] = (Vector2)Call(screen, "ClampPosition", levelEye) - levelEye;
                     List<Bird> birds = LevelTests.List<Bird>(screen, "birdList");
                     birds.Remove(Field<Bird>(screen, "activeBird"));
                     nextBird = ((Bird)Call(screen, "TakeNewBird")).GetType().Name;
@@ -229,7 +230,7 @@ namespace SampleV1.Tests
             Assert.Equal(new[] { State.BRICK_STANDARD, State.BRICK_STANDARD, State.BRICK_DAMAGE1, State.BRICK_DAMAGE2, State.BRICK_DAMAGE3, State.BRICK_DAMAGE3 }, states);
             Assert.Equal((new Vector2(100, 420), new Vector2(109, 420), new Vector2(69, 384)), (eye, drawnEye, defaultEye));
             Assert.Equal(new[] { new Point(1, 0), new Point(2, 0) }, cursorFrames);
-            Assert.Equal(new[] { new Vector2(-60, 0), new Vector2(0, 10) }, clamped.Select(v => new Vector2(MathF.Round(v.X, 3), MathF.Round(v.Y, 3))));
+            Assert.Equal(new[] { new Vector2(-60, 0), new Vector2(0, 10), Vector2.Zero }, clamped.Select(v => new Vector2(MathF.Round(v.X, 3), MathF.Round(v.Y, 3))));
             Assert.Equal(new[] { BrickSizeType.LARGE, BrickSizeType.MEDIUM, BrickSizeType.SMALL, BrickSizeType.LARGE, BrickSizeType.MEDIUM, BrickSizeType.SMALL, BrickSizeType.TINY, BrickSizeType.TINY,
                 BrickSizeType.SMALL, BrickSizeType.LARGE, BrickSizeType.SMALL, BrickSizeType.LARGE }, sizes);
             Assert.All(textures, Assert.True);

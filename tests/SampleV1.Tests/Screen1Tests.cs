@@ -55,6 +55,7 @@ namespace SampleV1.Tests
             Assert.Equal(new Vector2(130, 500), (Vector2)Call(screen, "ClampPosition", new Vector2(190, 500)));
             Assert.Equal(new Vector2(70, 530), (Vector2)Call(screen, "ClampPosition", new Vector2(70, 530)));
             Assert.Equal(new Vector2(80, 500), (Vector2)Call(screen, "ClampPosition", new Vector2(72, 500)));
+            Assert.Equal(new Vector2(70, 500), (Vector2)Call(screen, "ClampPosition", new Vector2(70, 500)));
         }
     }
 }

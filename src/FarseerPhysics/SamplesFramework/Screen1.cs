@@ -286,7 +286,9 @@ namespace FarseerPhysics.SamplesFramework
             Vector2 pivotDistance = PivitPoint - position;
             // Pull distance is kept between 10 and 60 display units in the same direction.
             // Example: a point 120 away is pulled to 60 by factor 0.5. A point exactly on the
-            // pivot gives a zero length and a divide by zero.
+            // pivot has no direction and stays there.
+            if (pivotDistance == Vector2.Zero)
+                return position;
             float angle = MathHelper.Clamp(pivotDistance.Length(), 10, 60) / pivotDistance.Length();
 
             pivotDistance.X *= angle;
