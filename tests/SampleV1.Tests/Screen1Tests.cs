@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using FarseerPhysics.Dynamics;
 using FarseerPhysics.SamplesFramework;
 using Microsoft.Xna.Framework;
@@ -13,7 +14,7 @@ namespace SampleV1.Tests
         public void TheSecondPackOpensScreen1WhoseProjectileShattersBricksAndBreaksATargetAndComesBack()
         {
             bool opened = false, underPointer = false, back = false;
-            int bricks = 0, pieces = 0, targets = 0;
+            int bricks = 0, pieces = 0, distinctPieces = 0, targets = 0;
             Run((game, frame) =>
             {
                 Screen1 screen = Top(game) as Screen1;
@@ -35,6 +36,7 @@ namespace SampleV1.Tests
                     return true;
                 bricks = Field<List<Body>>(screen, "bricks").Count;
                 pieces = Field<List<Body>>(screen, "brickPiece").Count;
+                distinctPieces = Field<List<Body>>(screen, "brickPiece").Distinct().Count();
                 targets = Field<List<Body>>(screen, "birds").Count;
                 Body projectile = Field<Body>(screen, "pig");
                 back = projectile.BodyType == BodyType.Static && Vector2.Distance(ConvertUnits.ToDisplayUnits(projectile.Position), new Vector2(-330, 200)) < 0.01f;
@@ -44,6 +46,7 @@ namespace SampleV1.Tests
             Assert.True(underPointer);
             Assert.InRange(bricks, 1, 3);
             Assert.Equal(20 * (4 - bricks), pieces);
+            Assert.Equal(pieces, distinctPieces);
             Assert.Equal(2, targets);
             Assert.True(back);
         }

@@ -42,10 +42,9 @@ namespace FarseerPhysics.SamplesFramework
         private MouseState mouseStateLastFrame;
 
         /// <summary>
-        /// MAX_SIZE is a const, so it is fixed at compile time and the array gets 20 slots even
-        /// though it is declared above the constant.
+        /// MAX_SIZE fragments for each brick of the level, sized when the level loads.
         /// </summary>
-        private Body[] pieceArray = new Body[MAX_SIZE];
+        private Body[] pieceArray;
         private const int MAX_SIZE = 20;
         private List<Body> bricks = new List<Body>();
         private List<Body> birds = new List<Body>();
@@ -67,6 +66,7 @@ namespace FarseerPhysics.SamplesFramework
             brickTexture = ScreenManager.Content.Load<Texture2D>("Man3/Element29");
             brickPiece1 = ScreenManager.Content.Load<Texture2D>("Man3/Element53");
             level = ScreenManager.Content.Load<LevelInfo>("Level/buz");
+            pieceArray = new Body[MAX_SIZE * level.ROs.Count];
 
             // A high position iteration count keeps stacked blocks from sinking into each other,
             // at a per-step cost.
@@ -82,7 +82,7 @@ namespace FarseerPhysics.SamplesFramework
             _viewport = new Rectangle(-screenSize.Bounds.Width / 2, -screenSize.Bounds.Height / 2, 1200, 900);
             Offset = new Vector2(screenSize.Width / 2, screenSize.Height / 2);
             
-            for (int i = 0; i < MAX_SIZE; ++i)
+            for (int i = 0; i < pieceArray.Length; ++i)
             {
                 // All fragment bodies exist from the start; shattering only repositions them and
                 // makes them dynamic, so no bodies are created inside the contact callback.
@@ -111,7 +111,7 @@ namespace FarseerPhysics.SamplesFramework
                 rect.Friction = 0.8f;
                 // Draw casts UserData to OrientedBox, so every brick must carry one.
                 rect.UserData = roi;
-                for (int i = 0; i < MAX_SIZE; ++i)
+                for (int i = 0; i < pieceArray.Length; ++i)
                     pieceArray[i].IgnoreCollisionWith(rect);
                 bricks.Add(rect);
             }
@@ -128,7 +128,7 @@ namespace FarseerPhysics.SamplesFramework
                 
                 rect.Restitution = 0.2f;
                 rect.Friction = 0.8f;
-                for (int i = 0; i < MAX_SIZE; ++i)
+                for (int i = 0; i < pieceArray.Length; ++i)
                     pieceArray[i].IgnoreCollisionWith(rect);
                 birds.Add(rect);
             }
@@ -140,7 +140,7 @@ namespace FarseerPhysics.SamplesFramework
             pig.Position = ConvertUnits.ToSimUnits(PivitPoint - Offset);
             pig.Restitution = 0.2f;
             pig.Friction = 0.8f;
-            for (int i = 0; i < MAX_SIZE; ++i)
+            for (int i = 0; i < pieceArray.Length; ++i)
                 pieceArray[i].IgnoreCollisionWith(pig);
 
             ground = BodyFactory.CreateRectangle(World,
@@ -228,7 +228,10 @@ namespace FarseerPhysics.SamplesFramework
                     // sequences match.
                     Random ran = new Random();
                     Random ranRotate = new Random();
-                    for (int i = 0; i < MAX_SIZE; ++i)
+                    // Each brick takes its own MAX_SIZE fragments, so earlier ones stay where
+                    // they fell.
+                    int first = brickPiece.Count;
+                    for (int i = first; i < first + MAX_SIZE; ++i)
                     {
                         float rotate = ConvertUnits.ToSimUnits(ranRotate.Next(-10, 10));
                         Vector2 vec = ConvertUnits.ToSimUnits(new Vector2(ran.Next(-60, 60), ran.Next(-60, 60)));
@@ -257,7 +260,8 @@ namespace FarseerPhysics.SamplesFramework
                 {
                     Random ran = new Random();
                     Random ranRotate = new Random();
-                    for (int i = 0; i < MAX_SIZE; ++i)
+                    int first = brickPiece.Count;
+                    for (int i = first; i < first + MAX_SIZE; ++i)
                     {
                         float rotate = ConvertUnits.ToSimUnits(ranRotate.Next(-10, 10));
                         Vector2 vec = ConvertUnits.ToSimUnits(new Vector2(ran.Next(-60, 60), ran.Next(-60, 60)));
