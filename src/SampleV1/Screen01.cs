@@ -163,6 +163,7 @@ namespace SampleV1
             listPosition = new List<Vector2>();
             smokeList = new List<Smoke>();
             scoreList = new List<Score>();
+            Score.currentScore = 0;
 
             masterTexture = new MasterTexture(this.ScreenManager.Content);
 

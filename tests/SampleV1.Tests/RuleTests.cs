@@ -123,14 +123,16 @@ namespace SampleV1.Tests
         }
 
         [Fact]
-        public void AScorePopupShowsFortyPlusFifteenAPointOfImpulseAsDigitsForHalfASecond()
+        public void AScorePopupShowsFortyPlusFifteenAPointOfImpulseAsDigitsForHalfASecondAndTheTotalOfAll()
         {
             ContactConstraint impulse = new ContactConstraint();
             impulse.Manifold = new Manifold { PointCount = 2, Points = new[] { new ManifoldPoint { NormalImpulse = 1.5f }, new ManifoldPoint { NormalImpulse = 37.9f } } };
+            Score.currentScore = 0;
+            new Score(null, impulse, Vector2.Zero);
             Score score = new Score(null, impulse, Vector2.Zero);
             score.Update(Elapsed(0));
             Assert.Equal((5, 9, 5), (Field<int>(score, "htram"), Field<int>(score, "hchuc"), Field<int>(score, "hdonvi")));
-            Assert.Equal((0, 0, 5, 9, 5), (Field<int>(score, "van"), Field<int>(score, "nghin"), Field<int>(score, "tram"), Field<int>(score, "chuc"), Field<int>(score, "donvi")));
+            Assert.Equal((0, 1, 1, 9, 0), (Field<int>(score, "van"), Field<int>(score, "nghin"), Field<int>(score, "tram"), Field<int>(score, "chuc"), Field<int>(score, "donvi")));
             score.Update(Elapsed(500));
             Assert.True(score.isDraw);
             score.Update(Elapsed(1));

@@ -6,8 +6,8 @@ using System;
 namespace SampleV1.gameklazz
 {
     /// <summary>
-    /// Popup for one contact, showing that contact's points at the contact position and a running
-    /// total at a fixed screen spot.
+    /// Popup for one contact, showing that contact's points at the contact position and the running
+    /// total of all popups at a fixed screen spot.
     /// </summary>
     internal class Score
     {
@@ -32,7 +32,10 @@ namespace SampleV1.gameklazz
         private int timeDraw = 500;
         private int timeCurrent = 0;
 
-        private int currentScore = 0;
+        /// <summary>
+        /// Shared by every popup; the level screen sets it to zero when it loads.
+        /// </summary>
+        internal static int currentScore = 0;
 
         private int scorePig = 1000;
 
@@ -69,11 +72,11 @@ namespace SampleV1.gameklazz
             htram = score / 100;
             hchuc = (score - htram * 100) / 10;
             hdonvi = score % 10;
-            van = this.currentScore / 10000;
-            nghin = this.currentScore % 10000 / 1000;
-            tram = this.currentScore % 1000 / 100;
-            chuc = this.currentScore % 100 / 10;
-            donvi = this.currentScore % 10;
+            van = currentScore / 10000;
+            nghin = currentScore % 10000 / 1000;
+            tram = currentScore % 1000 / 100;
+            chuc = currentScore % 100 / 10;
+            donvi = currentScore % 10;
         }
 
         public void Draw(GameTime gameTime, SpriteBatch spriteBatch)
