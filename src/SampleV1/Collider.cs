@@ -101,10 +101,11 @@ namespace SampleV1
                     }
                     else if (impulse.BodyA.UserData is Brick)
                     {
-                        // A brick hitting a pig deals three times the impulse, with no resistance
-                        // applied: impulse 4 gives 12.
-                        Health = NormalImpulse;
-                        Health = 3 * Health;
+                        Brick Brick_ = (Brick)impulse.BodyA.UserData;
+                        Health = (1 - Brick_._BrickInfo.PigResistance) * NormalImpulse;
+                        Brick_.CurrentHealth -= Health;
+                        Pig pig_ = (Pig)impulse.BodyB.UserData;
+                        Health = (1 - pig_._PigInfo.BrickResistance) * NormalImpulse;
                     }
                     ((Pig)impulse.BodyB.UserData).CurrentHealth -= Health;
                  

@@ -5,6 +5,7 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using FarseerPhysics.Dynamics;
+using FarseerPhysics.SamplesFramework;
 namespace SampleV1
 {
     /// <summary>
@@ -84,7 +85,7 @@ namespace SampleV1
             // not used here.
             if (IsVisible && Texture != null)
 
-                spriteBatch.Draw(Texture, Body.Position, new Rectangle(currentFrame.X * FrameSize.X,
+                spriteBatch.Draw(Texture, ConvertUnits.ToDisplayUnits(Body.Position), new Rectangle(currentFrame.X * FrameSize.X,
                 currentFrame.Y * FrameSize.Y,
                 FrameSize.X, FrameSize.Y),
                 Color.White, 0f, Vector2.Zero, Scale, SpriteEffects.None, 0f);
