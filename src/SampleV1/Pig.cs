@@ -36,9 +36,9 @@ namespace SampleV1
         {
             get
             {
-                // Only health below zero counts as dead, so a pig at exactly zero health still
-                // reports alive.
-                if (_CurrentHealth < 0)
+                // A pig set dead, or with health below zero, is dead; at exactly zero health it
+                // still reports alive.
+                if (_IsDead || _CurrentHealth < 0)
                 {
                     return true;
                 }

@@ -76,6 +76,7 @@ namespace SampleV1
             // ratios, e.g. a big pig's health would become 90.
             this.Health *= this.HealthRatio;
             this.BirdResistance *= this.BRRatio;
+            this.BrickResistance *= this.BR2Ratio;
             this.WoodResistance *= this.WRRatio;
             this.PigResistance *= this.PRRatio;
             this.CrystalResistance *= this.CRRatio;

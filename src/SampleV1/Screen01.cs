@@ -379,10 +379,9 @@ namespace SampleV1
             //xử lý hiệu ứng
             if (isDraw == true) 
             {
-                // A trail point is added only when a frame lands between 0.1 s and 0.12 s after
-                // currentTime. The timer then restarts, so points are about 0.1 s apart.
-                if (0.1f < gameTime.TotalGameTime.TotalSeconds - currentTime && 
-                    (gameTime.TotalGameTime.TotalSeconds - currentTime) < 0.12f) 
+                // A trail point is added on the first frame more than 0.1 s after currentTime.
+                // The timer then restarts, so points are about 0.1 s apart.
+                if (0.1f < gameTime.TotalGameTime.TotalSeconds - currentTime) 
                 {
                         Vector2 templist = ConvertUnits.ToDisplayUnits(activeBird.Body.Position);
                         listPosition.Add(templist);

@@ -33,7 +33,7 @@ namespace FarseerPhysics.SamplesFramework
 
         public override void LoadContent()
         {
-            audio = new Audio_Library(ScreenManager.Content);
+            audio = ((SampleV1.Game1)ScreenManager.Game).audio;
 
             Texture2D PoachedEggs1 = ScreenManager.Content.Load<Texture2D>("Man3/Poached_Eggs1");
             Texture2D MightyHoax = ScreenManager.Content.Load<Texture2D>("Man3/Mighty_Hoax");
