@@ -150,6 +150,7 @@ namespace SampleV1.Tests
                     case 12: birdsAfterSpace = List<Bird>(screen, "birdList").Count; Key("Next", true); break;
                     case 42: Key("Next", false); shifted = Field<int>(Field<fontBackground>(screen, "font"), "offset"); Key("Prior", true); break;
                     case 52: Key("Prior", false); shiftedBack = Field<int>(Field<fontBackground>(screen, "font"), "offset"); break;
+                    // Replay held for three frames builds one screen, the one seen at frame 57.
                     case 55: replaced = screen; Press(150, 40); break;
                     case 57: replaced = screen == replaced ? null : screen; break;
                     case 58: Release(); break;

@@ -75,9 +75,9 @@ namespace FarseerPhysics.SamplesFramework
                 signButton.Hover = false;
             }
 
-            // Mouse state is read directly rather than through input, and a held press fires Play
-            // on every frame it stays held. Quit takes only a press begun on this screen, so one
-            // held from the pack menu's Back, which lies over it, does not open the dialog.
+            // Play reads the mouse state directly and fires on every frame a press stays held.
+            // Quit takes only a press begun on this screen, so one held from the pack menu's Back,
+            // which lies over it, does not open the dialog.
             MouseState curr = Mouse.GetState();
 
             if (playButton.Hover)
