@@ -75,7 +75,7 @@ namespace SampleV1
         /// <summary>
         /// Sized by MAX_SIZE.
         /// </summary>
-        private FarseerPhysics.Dynamics.Body[] pieceArray = new Body[MAX_SIZE];
+        private Body[] pieceArray = new Body[MAX_SIZE];
 
         MouseDraw mouse;
 
@@ -208,9 +208,9 @@ namespace SampleV1
             // impulses.
             World.ContactManager.PostSolve = PostSolveDelegate;
 
-            Viewport vpot = this.ScreenManager.GraphicsDevice.Viewport;
+            Viewport deviceViewport = this.ScreenManager.GraphicsDevice.Viewport;
             // Only the size is 800x600. The origin is shifted by half the device bounds.
-            _viewport = new Rectangle(-vpot.Bounds.Width / 2, -vpot.Bounds.Height / 2, 800, 600);
+            _viewport = new Rectangle(-deviceViewport.Bounds.Width / 2, -deviceViewport.Bounds.Height / 2, 800, 600);
            
             OffsetView =  Vector2.Zero;
 
@@ -343,19 +343,18 @@ namespace SampleV1
             if (activeBird == null)
                 return;
 
-            MouseState mouseState1 = Mouse.GetState();
             // trường hợp bird được in lên màn hình vẫn chưa thả, bird có theo chuột
-            if (mouseState1.LeftButton == ButtonState.Pressed && activeBird.Body.BodyType == BodyType.Static)
+            if (mouseState.LeftButton == ButtonState.Pressed && activeBird.Body.BodyType == BodyType.Static)
             {
                 isDraw = false;
                     activeBird.Body.Position = 
-                        ConvertUnits.ToSimUnits(this.ClampPosition(new Vector2(mouseState1.X, mouseState1.Y)-OffsetView));
+                        ConvertUnits.ToSimUnits(this.ClampPosition(new Vector2(mouseState.X, mouseState.Y)-OffsetView));
                 
                
 
             }
             //trường hợp thả bird, hiệu ứng xuất hiện
-            if (mouseState1.LeftButton == ButtonState.Released && 
+            if (mouseState.LeftButton == ButtonState.Released && 
                 mouseStateLastFrame.LeftButton == ButtonState.Pressed && activeBird.Body.BodyType == BodyType.Static)
             {
                 // Clears the previous shot's trail before the new one begins.
@@ -366,7 +365,7 @@ namespace SampleV1
                 mouse.isFire = true;
                 currentTime = (float)gameTime.TotalGameTime.TotalSeconds;
                     Vector2 position = 
-                        this.ClampPosition(new Vector2(mouseState1.X, mouseState1.Y)-OffsetView);
+                        this.ClampPosition(new Vector2(mouseState.X, mouseState.Y)-OffsetView);
                     activeBird.Body.Position = ConvertUnits.ToSimUnits(position);
                     activeBird.Body.BodyType = BodyType.Dynamic;
                     // The impulse points from the pulled position back toward EyeGun, so the bird
@@ -383,15 +382,15 @@ namespace SampleV1
                 // The timer then restarts, so points are about 0.1 s apart.
                 if (0.1f < gameTime.TotalGameTime.TotalSeconds - currentTime) 
                 {
-                        Vector2 templist = ConvertUnits.ToDisplayUnits(activeBird.Body.Position);
-                        listPosition.Add(templist);
+                        Vector2 trailPoint = ConvertUnits.ToDisplayUnits(activeBird.Body.Position);
+                        listPosition.Add(trailPoint);
                         currentTime = (float)gameTime.TotalGameTime.TotalSeconds; 
                 }
                     
 
             }
             //remove bird và thêm bird khác
-            if ((mouseState1.LeftButton == ButtonState.Released && 
+            if ((mouseState.LeftButton == ButtonState.Released && 
                 activeBird.Body.BodyType == BodyType.Dynamic &&
                 (activeBird.Body.Awake == false || 
                 IsOutsideBounds(ConvertUnits.ToDisplayUnits(activeBird.Body.Position)))) || 
@@ -419,7 +418,7 @@ namespace SampleV1
             }
             
 
-            mouseStateLastFrame = mouseState1;
+            mouseStateLastFrame = mouseState;
 
             // step the world forward
             World.Step((float)Math.Min(gameTime.ElapsedGameTime.TotalSeconds, (1f / 30f)));
@@ -445,17 +444,17 @@ namespace SampleV1
         /// </summary>
         private Bird TakeNewBird()
         {
-            Bird re = null;
+            Bird newBird = null;
             Int32 min = 10000;
             foreach (Bird b in this.birdList)
             {
                 if (b.RectArea.X < min)
                 {
                     min = b.RectArea.X;
-                    re = b;
+                    newBird = b;
                 }
             }
-            return re;
+            return newBird;
         }
 
         //khởi tạo ball
@@ -529,15 +528,15 @@ namespace SampleV1
             }
             // The radius is half the rect height, so a 40 px tall ball gets a radius of 20 px,
             // about 0.83 m.
-            Body bal = BodyFactory.CreateCircle(World, ConvertUnits.ToSimUnits(ball.RectArea.Height/2),ball._BrickInfo.Density);
-            bal.BodyType = BodyType.Dynamic;
-            bal.Position = ConvertUnits.ToSimUnits(ball.Center-OffsetView);
-            bal.Restitution = 0.2f;
-            bal.Friction = 0.80f;
+            Body ballBody = BodyFactory.CreateCircle(World, ConvertUnits.ToSimUnits(ball.RectArea.Height/2),ball._BrickInfo.Density);
+            ballBody.BodyType = BodyType.Dynamic;
+            ballBody.Position = ConvertUnits.ToSimUnits(ball.Center-OffsetView);
+            ballBody.Restitution = 0.2f;
+            ballBody.Friction = 0.80f;
             // PostSolveDelegate finds the game object through UserData, so every body needs it
             // set.
-            bal.UserData = ball;
-            ball.Body = bal;
+            ballBody.UserData = ball;
+            ball.Body = ballBody;
         }
 
         //khởi tạo grass
@@ -708,8 +707,8 @@ namespace SampleV1
         private void InitBrick(OrientedBox ro) 
         {
             Rectangle brickRect = new Rectangle((Int32)ro.LeftTopPoint.X, (Int32)ro.LeftTopPoint.Y, (Int32)ro.Size.X, (Int32)ro.Size.Y);
-            Brick woodBrick = null;
-            Dictionary<State, Texture2D> woodBrickTexture = null;
+            Brick brick = null;
+            Dictionary<State, Texture2D> brickTextures = null;
             BrickSizeType size = BrickSizeType.SMALL;
           
             switch (ro.Material) 
@@ -719,46 +718,46 @@ namespace SampleV1
                    
                     if (brickRect.Width > brickRect.Height * 3)
                     {
-                        woodBrickTexture = masterTexture.HorizontalWoodBrickTextures[2];
+                        brickTextures = masterTexture.HorizontalWoodBrickTextures[2];
                         size = BrickSizeType.LARGE;
                     }
                     else if (brickRect.Width > brickRect.Height * 2)
                     {
-                        woodBrickTexture = masterTexture.HorizontalWoodBrickTextures[1];
+                        brickTextures = masterTexture.HorizontalWoodBrickTextures[1];
                         size = BrickSizeType.MEDIUM;
                     }
                     else if (brickRect.Width > brickRect.Height * 1.5f)
                     {
-                        woodBrickTexture = masterTexture.HorizontalWoodBrickTextures[0];
+                        brickTextures = masterTexture.HorizontalWoodBrickTextures[0];
                     }
                     else if (brickRect.Height > brickRect.Width * 3)
                     {
-                        woodBrickTexture = masterTexture.VerticalWoodBrickTextures[2];
+                        brickTextures = masterTexture.VerticalWoodBrickTextures[2];
                         size = BrickSizeType.LARGE;
                     }
                     else if (brickRect.Height > brickRect.Width * 2)
                     {
-                        woodBrickTexture = masterTexture.VerticalWoodBrickTextures[1];
+                        brickTextures = masterTexture.VerticalWoodBrickTextures[1];
                         size = BrickSizeType.MEDIUM;
                     }
                     else if (brickRect.Height > brickRect.Width * 1.5f)
                     {
-                        woodBrickTexture = masterTexture.VerticalWoodBrickTextures[0];
+                        brickTextures = masterTexture.VerticalWoodBrickTextures[0];
                     }
                     else
                     {
                         if (brickRect.Height < 22)
-                            woodBrickTexture = masterTexture.SquareWoodTextures[0];
+                            brickTextures = masterTexture.SquareWoodTextures[0];
                         else
-                            woodBrickTexture = masterTexture.SquareWoodTextures[1];
+                            brickTextures = masterTexture.SquareWoodTextures[1];
                         size = BrickSizeType.TINY;
                     }
 
 
-                    if (woodBrickTexture != null) 
+                    if (brickTextures != null) 
                     {
-                        woodBrick = new WoodBrick(woodBrickTexture, brickRect, size);
-                        brickList.Add(woodBrick);
+                        brick = new WoodBrick(brickTextures, brickRect, size);
+                        brickList.Add(brick);
                     }
                     break;
                 }
@@ -767,46 +766,46 @@ namespace SampleV1
                     
                     if (brickRect.Width > brickRect.Height * 3)
                     {
-                        woodBrickTexture = masterTexture.HorizontalCrystalBrickTextures[2];
+                        brickTextures = masterTexture.HorizontalCrystalBrickTextures[2];
                         size = BrickSizeType.LARGE;
                     }
                     else if (brickRect.Width > brickRect.Height * 2)
                     {
-                        woodBrickTexture = masterTexture.HorizontalCrystalBrickTextures[1];
+                        brickTextures = masterTexture.HorizontalCrystalBrickTextures[1];
                         size = BrickSizeType.MEDIUM;
                     }
                     else if (brickRect.Width > brickRect.Height * 1.5f)
                     {
-                        woodBrickTexture = masterTexture.HorizontalCrystalBrickTextures[0];
+                        brickTextures = masterTexture.HorizontalCrystalBrickTextures[0];
                     }
                     else if (brickRect.Height > brickRect.Width * 3)
                     {
-                        woodBrickTexture = masterTexture.VerticalCrystalBrickTextures[2];
+                        brickTextures = masterTexture.VerticalCrystalBrickTextures[2];
                         size = BrickSizeType.LARGE;
                     }
                     else if (brickRect.Height > brickRect.Width * 2)
                     {
-                        woodBrickTexture = masterTexture.VerticalCrystalBrickTextures[1];
+                        brickTextures = masterTexture.VerticalCrystalBrickTextures[1];
                         size = BrickSizeType.MEDIUM;
                     }
                     else if (brickRect.Height > brickRect.Width * 1.5f)
                     {
-                        woodBrickTexture = masterTexture.VerticalCrystalBrickTextures[0];
+                        brickTextures = masterTexture.VerticalCrystalBrickTextures[0];
                     }
                     else
                     {
                         if (brickRect.Height < 22)
-                            woodBrickTexture = masterTexture.SquareCrystalTextures[0];
+                            brickTextures = masterTexture.SquareCrystalTextures[0];
                         else
-                            woodBrickTexture = masterTexture.SquareCrystalTextures[1];
+                            brickTextures = masterTexture.SquareCrystalTextures[1];
                         size = BrickSizeType.TINY;
                     }
 
 
-                    if (woodBrickTexture != null) 
+                    if (brickTextures != null) 
                     {
-                        woodBrick = new CrystalBrick(woodBrickTexture, brickRect, size);
-                        brickList.Add(woodBrick);
+                        brick = new CrystalBrick(brickTextures, brickRect, size);
+                        brickList.Add(brick);
                     }
                     break;
                 }
@@ -816,59 +815,59 @@ namespace SampleV1
 
                     if (brickRect.Width > brickRect.Height * 3)
                     {
-                        woodBrickTexture = masterTexture.HorizontalStoneBrickTextures[2];
+                        brickTextures = masterTexture.HorizontalStoneBrickTextures[2];
                         size = BrickSizeType.LARGE;
                     }
                     else if (brickRect.Width > brickRect.Height * 2)
                     {
-                        woodBrickTexture = masterTexture.HorizontalStoneBrickTextures[1];
+                        brickTextures = masterTexture.HorizontalStoneBrickTextures[1];
                         size = BrickSizeType.MEDIUM;
                     }
                     else if (brickRect.Width > brickRect.Height * 1.5f)
                     {
-                        woodBrickTexture = masterTexture.HorizontalStoneBrickTextures[0];
+                        brickTextures = masterTexture.HorizontalStoneBrickTextures[0];
                     }
                     else if (brickRect.Height > brickRect.Width * 3)
                     {
-                        woodBrickTexture = masterTexture.VerticalStoneBrickTextures[2];
+                        brickTextures = masterTexture.VerticalStoneBrickTextures[2];
                         size = BrickSizeType.LARGE;
                     }
                     else if (brickRect.Height > brickRect.Width * 2)
                     {
-                        woodBrickTexture = masterTexture.VerticalStoneBrickTextures[1];
+                        brickTextures = masterTexture.VerticalStoneBrickTextures[1];
                         size = BrickSizeType.MEDIUM;
                     }
                     else if (brickRect.Height > brickRect.Width * 1.5f)
                     {
-                        woodBrickTexture = masterTexture.VerticalStoneBrickTextures[0];
+                        brickTextures = masterTexture.VerticalStoneBrickTextures[0];
                     }
                     else
                     {
                         if (brickRect.Height < 22)
-                            woodBrickTexture = masterTexture.SquareStoneTextures[0];
+                            brickTextures = masterTexture.SquareStoneTextures[0];
                         else
-                            woodBrickTexture = masterTexture.SquareStoneTextures[1];
+                            brickTextures = masterTexture.SquareStoneTextures[1];
                         size = BrickSizeType.TINY;
                     }
 
-                    if (woodBrickTexture != null) 
+                    if (brickTextures != null) 
                     {
-                        woodBrick = new StoneBrick(woodBrickTexture, brickRect, size);
-                        brickList.Add(woodBrick);
+                        brick = new StoneBrick(brickTextures, brickRect, size);
+                        brickList.Add(brick);
                     }
                     break;
                 }
             }
             
-            Body brickBody = BodyFactory.CreateRectangle(World, ConvertUnits.ToSimUnits(woodBrick.RectArea.Width), ConvertUnits.ToSimUnits(woodBrick.RectArea.Height), 1f);
+            Body brickBody = BodyFactory.CreateRectangle(World, ConvertUnits.ToSimUnits(brick.RectArea.Width), ConvertUnits.ToSimUnits(brick.RectArea.Height), 1f);
             brickBody.BodyType = BodyType.Dynamic;
-            brickBody.Position = ConvertUnits.ToSimUnits(woodBrick.Center-OffsetView);
+            brickBody.Position = ConvertUnits.ToSimUnits(brick.Center-OffsetView);
             brickBody.Restitution = 0.2f;
             // Bricks get a friction of 0.08, a tenth of the 0.8 used for the other bodies.
             brickBody.Friction = 0.080f;
-            brickBody.UserData = woodBrick;
+            brickBody.UserData = brick;
 
-            woodBrick.Body = brickBody;
+            brick.Body = brickBody;
         }
 
         //xảy ra va chạm mới gọi hàm này
@@ -893,11 +892,11 @@ namespace SampleV1
                 // opposing impulse, which damps sliding.
                 if (activeBird.Body.AngularVelocity < 0.1f) 
                 {
-                    Vector2 value = new Vector2(activeBird.Body.LinearVelocity.X, 0);
-                    Vector2 valu = 0.01f*-value;
+                    Vector2 horizontalVelocity = new Vector2(activeBird.Body.LinearVelocity.X, 0);
+                    Vector2 damping = 0.01f*-horizontalVelocity;
 
                     if(activeBird.Body.LinearVelocity != Vector2.Zero)
-                        activeBird.Body.ApplyLinearImpulse(valu); 
+                        activeBird.Body.ApplyLinearImpulse(damping); 
                 }
             }
 
@@ -939,7 +938,7 @@ namespace SampleV1
                             Pig ps = (Pig)impulse.BodyA.UserData;
                             damage = (1 - ps._PigInfo.PigResistance) * maxImpulse;
                             
-                            if (((Pig)impulse.BodyB.UserData)._CurrentHealth <= 0) 
+                            if (p._CurrentHealth <= 0) 
                             {
                                 Smoke s = new Smoke(this.smokeTxt, ConvertUnits.ToDisplayUnits(impulse.BodyB.Position));
                                 smokeList.Add(s);
@@ -984,7 +983,7 @@ namespace SampleV1
                                 pA.CurrentHealth -= damage;
                                 Pig pB = (Pig)impulse.BodyB.UserData;
                                 damage = (1 - pB._PigInfo.PigResistance) * maxImpulse;
-                                if (((Pig)impulse.BodyA.UserData)._CurrentHealth <= 0) 
+                                if (pA._CurrentHealth <= 0) 
                                 {
                                     Smoke s = new Smoke(this.smokeTxt, ConvertUnits.ToDisplayUnits(impulse.BodyA.Position));
                                     smokeList.Add(s);
@@ -1039,7 +1038,7 @@ namespace SampleV1
                         // A score popup is created at the brick for each qualifying bird hit.
                         Score s = new Score(this.fontScore, impulse, vPos);
                         scoreList.Add(s);
-                        ((Brick)impulse.BodyB.UserData).CurrentHealth-=damage;
+                        b.CurrentHealth-=damage;
                     }
                 }
                 else if (activeBird.Body == impulse.BodyB) 
@@ -1071,7 +1070,7 @@ namespace SampleV1
                         Vector2 vPos = ConvertUnits.ToDisplayUnits(impulse.BodyA.Position);
                         Score s = new Score(this.fontScore, impulse, vPos);
                         scoreList.Add(s);
-                        ((Brick)impulse.BodyA.UserData).CurrentHealth-=damage;
+                        b.CurrentHealth-=damage;
                     }
                 }
                 // Brick-on-brick contacts deal only a tenth of the scaled impulse. For example, 30
