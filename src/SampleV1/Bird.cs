@@ -59,7 +59,6 @@ namespace SampleV1
         /// </summary>
         public override void GenAnimationIndex()
         {
-            int CurrentIndex = base.MAX_FRAME;
             switch (Bird_State)
             {
                 case State.BIRD_IDLE:
@@ -67,7 +66,7 @@ namespace SampleV1
                     // the eyes close for 15 of 60. MAX_FRAME below 25 overruns the array.
                     for (int i = 0; i < 10; i++) AnimationIndex[i] = Action.BIRD_IDLE;
                     for (int i = 10; i < 25; i++) AnimationIndex[i] = Action.BIRD_CLOSE_EYE;
-                    for (int i = 25; i < CurrentIndex; i++) AnimationIndex[i] = Action.BIRD_IDLE;
+                    for (int i = 25; i < MAX_FRAME; i++) AnimationIndex[i] = Action.BIRD_IDLE;
                     break;
                 // These states leave the array zero-filled.
                 case State.BIRD_ACTIVE:

@@ -16,7 +16,7 @@ namespace SampleV1
         public State BrickState
         {
             get { return currentState; }
-            set { currentState = value; ; }
+            set { currentState = value; }
         }
         
 

@@ -17,7 +17,7 @@ namespace SampleV1
             this.RectArea = RectArea;
         }
 
-        public override void Draw(Microsoft.Xna.Framework.GameTime gameTime, Microsoft.Xna.Framework.Graphics.SpriteBatch spriteBatch)
+        public override void Draw(GameTime gameTime, SpriteBatch spriteBatch)
         {
             // Per-axis scale that stretches the texture to RectArea's size. For example, a
             // 200-pixel texture with an 800-pixel area gives 4.

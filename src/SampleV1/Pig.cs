@@ -73,11 +73,11 @@ namespace SampleV1
                 // The body position is in simulation units and must be converted to pixels before
                 // drawing.
                 Vector2 currPosition = ConvertUnits.ToDisplayUnits(this.Body.Position);
-                Texture2D texture = (Texture2D)TextureDic[action];
+                Texture2D texture = TextureDic[action];
 
                 // Stretches each texture to the rectangle size. For example, a 40 px wide
                 // rectangle with an 80 px wide texture gives an x scale of 0.5.
-                Vector2 Scale = new Vector2((float)(RectArea.Width) / (float)(texture.Width), (float)(RectArea.Height) / (float)(texture.Height));
+                Vector2 Scale = new Vector2(RectArea.Width / (float)texture.Width, RectArea.Height / (float)texture.Height);
 
                 // Rotation is about the texture centre, so the sprite turns around the body
                 // position rather than its corner.

@@ -40,7 +40,7 @@ namespace SampleV1
                 RightRect = new Rectangle(69, 384, 30, 140);
             }
         }
-        public override void Draw(Microsoft.Xna.Framework.GameTime gameTime, Microsoft.Xna.Framework.Graphics.SpriteBatch spriteBatch)
+        public override void Draw(GameTime gameTime, SpriteBatch spriteBatch)
         {
             // X is the midpoint between the left part's left edge and the right part's right edge.
             // With the defaults, (48 + 69 + 30) / 2 = 73 after integer division.

@@ -62,7 +62,7 @@ namespace SampleV1
             // Goes through the property so the four tiles are computed.
             RectArea = rect;
         }
-        public override void Draw(Microsoft.Xna.Framework.GameTime gameTime, Microsoft.Xna.Framework.Graphics.SpriteBatch spriteBatch)
+        public override void Draw(GameTime gameTime, SpriteBatch spriteBatch)
         {
             spriteBatch.Draw(GrassTexture, Rect1, Color.White);
             spriteBatch.Draw(GrassTexture, Rect2, Color.White);
