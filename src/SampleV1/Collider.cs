@@ -58,29 +58,29 @@ namespace SampleV1
                 {
                     if (impulse.BodyB == activeBird.Body)
                     {
-                        Pig pig_ = (Pig)impulse.BodyA.UserData;
+                        Pig pig = (Pig)impulse.BodyA.UserData;
                         // A bird hit adds the raw impulse to the bird's pig damage scaled by
                         // resistance: impulse 5, resistance 0.1, DamToPig 10 gives 5 + 0.9 * 10 =
                         // 14.
-                        Health = NormalImpulse + (1 - pig_._PigInfo.BirdResistance) * activeBird._BirdInfo.DamToPig;
+                        Health = NormalImpulse + (1 - pig._PigInfo.BirdResistance) * activeBird._BirdInfo.DamToPig;
                     }
                     else if (impulse.BodyB.UserData is Pig)
                     {
-                        Pig pig1_ = (Pig)impulse.BodyB.UserData;
-                        Health = (1 - pig1_._PigInfo.PigResistance) * NormalImpulse;
+                        Pig otherPig = (Pig)impulse.BodyB.UserData;
+                        Health = (1 - otherPig._PigInfo.PigResistance) * NormalImpulse;
                         // The second pig is charged here; Health is then reused for the first pig,
                         // which is charged after the branch.
-                        pig1_.CurrentHealth -= Health;  ///// day cho Pig so 2 mat mau 
-                        Pig pig_ = (Pig)impulse.BodyA.UserData;
-                        Health = (1 - pig_._PigInfo.PigResistance) * NormalImpulse; ///// day  Pig  mat them
+                        otherPig.CurrentHealth -= Health;  ///// day cho Pig so 2 mat mau 
+                        Pig pig = (Pig)impulse.BodyA.UserData;
+                        Health = (1 - pig._PigInfo.PigResistance) * NormalImpulse; ///// day  Pig  mat them
                     }
                     else if (impulse.BodyB.UserData is Brick)   //// xu ly va cham voi Pig va Brick
                     {
-                        Brick Brick_ = (Brick)impulse.BodyB.UserData;
-                        Health = (1 - Brick_._BrickInfo.PigResistance) * NormalImpulse;
-                        Brick_.CurrentHealth -= Health;
-                        Pig pig_ = (Pig)impulse.BodyA.UserData;
-                        Health = (1 - pig_._PigInfo.BrickResistance) * NormalImpulse;  //// Pig so 1 mat mau
+                        Brick brick = (Brick)impulse.BodyB.UserData;
+                        Health = (1 - brick._BrickInfo.PigResistance) * NormalImpulse;
+                        brick.CurrentHealth -= Health;
+                        Pig pig = (Pig)impulse.BodyA.UserData;
+                        Health = (1 - pig._PigInfo.BrickResistance) * NormalImpulse;  //// Pig so 1 mat mau
                     }
                     ((Pig)impulse.BodyA.UserData).CurrentHealth -= Health;
                 }
@@ -88,24 +88,24 @@ namespace SampleV1
                 {
                     if (impulse.BodyA == activeBird.Body)
                     {
-                        Pig pig_ = (Pig)impulse.BodyB.UserData;
-                        Health = NormalImpulse + (1 - pig_._PigInfo.BirdResistance) * activeBird._BirdInfo.DamToPig;
+                        Pig pig = (Pig)impulse.BodyB.UserData;
+                        Health = NormalImpulse + (1 - pig._PigInfo.BirdResistance) * activeBird._BirdInfo.DamToPig;
                     }
                     else if (impulse.BodyA.UserData is Pig)
                     {
-                        Pig pig1_ = (Pig)impulse.BodyA.UserData;
-                        Health = (1 - pig1_._PigInfo.PigResistance) * NormalImpulse;
-                        pig1_.CurrentHealth -= Health;
-                        Pig pig_ = (Pig)impulse.BodyB.UserData;
-                        Health = (1 - pig_._PigInfo.PigResistance) * NormalImpulse;
+                        Pig otherPig = (Pig)impulse.BodyA.UserData;
+                        Health = (1 - otherPig._PigInfo.PigResistance) * NormalImpulse;
+                        otherPig.CurrentHealth -= Health;
+                        Pig pig = (Pig)impulse.BodyB.UserData;
+                        Health = (1 - pig._PigInfo.PigResistance) * NormalImpulse;
                     }
                     else if (impulse.BodyA.UserData is Brick)
                     {
-                        Brick Brick_ = (Brick)impulse.BodyA.UserData;
-                        Health = (1 - Brick_._BrickInfo.PigResistance) * NormalImpulse;
-                        Brick_.CurrentHealth -= Health;
-                        Pig pig_ = (Pig)impulse.BodyB.UserData;
-                        Health = (1 - pig_._PigInfo.BrickResistance) * NormalImpulse;
+                        Brick brick = (Brick)impulse.BodyA.UserData;
+                        Health = (1 - brick._BrickInfo.PigResistance) * NormalImpulse;
+                        brick.CurrentHealth -= Health;
+                        Pig pig = (Pig)impulse.BodyB.UserData;
+                        Health = (1 - pig._PigInfo.BrickResistance) * NormalImpulse;
                     }
                     ((Pig)impulse.BodyB.UserData).CurrentHealth -= Health;
                  
@@ -132,13 +132,13 @@ namespace SampleV1
                             DamToBrick = activeBird._BirdInfo.DamToStone;
                         }
 
-                        Brick Brick_ = (Brick)impulse.BodyB.UserData;
+                        Brick brick = (Brick)impulse.BodyB.UserData;
                         // Impulse 3, wood BirdResistance 0.1, DamToWood 20 gives 3 + 0.9 * 20 =
                         // 21.
-                        Health = NormalImpulse + (1 - Brick_._BrickInfo.BirdResistance) * DamToBrick;
+                        Health = NormalImpulse + (1 - brick._BrickInfo.BirdResistance) * DamToBrick;
 
 
-                        ((Brick)impulse.BodyB.UserData).CurrentHealth -= Health;
+                        brick.CurrentHealth -= Health;
                     }
 
                 }
@@ -160,10 +160,10 @@ namespace SampleV1
                             DamToBrick = activeBird._BirdInfo.DamToStone;
                         }
 
-                        Brick Brick_ = (Brick)impulse.BodyA.UserData;
-                        Health = NormalImpulse + (1 - Brick_._BrickInfo.BirdResistance) * DamToBrick;
+                        Brick brick = (Brick)impulse.BodyA.UserData;
+                        Health = NormalImpulse + (1 - brick._BrickInfo.BirdResistance) * DamToBrick;
 
-                        ((Brick)impulse.BodyA.UserData).CurrentHealth -= Health;
+                        brick.CurrentHealth -= Health;
                     }
                 }
 
