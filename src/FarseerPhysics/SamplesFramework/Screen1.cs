@@ -22,7 +22,7 @@ namespace FarseerPhysics.SamplesFramework
     public class Screen1 : PhysicsGameScreen
     {
 
-        private Texture2D brickPiece1;
+        private Texture2D brickPieceTexture;
         private Texture2D pigTexture;
         private Texture2D brickTexture;
         private Texture2D birdTexture;
@@ -64,7 +64,7 @@ namespace FarseerPhysics.SamplesFramework
             birdTexture = ScreenManager.Content.Load<Texture2D>("Man3/Element130");
             pigTexture = ScreenManager.Content.Load<Texture2D>("Man3/Element76");
             brickTexture = ScreenManager.Content.Load<Texture2D>("Man3/Element29");
-            brickPiece1 = ScreenManager.Content.Load<Texture2D>("Man3/Element53");
+            brickPieceTexture = ScreenManager.Content.Load<Texture2D>("Man3/Element53");
             level = ScreenManager.Content.Load<LevelInfo>("Level/buz");
             pieceArray = new Body[MAX_SIZE * level.ROs.Count];
 
@@ -87,8 +87,8 @@ namespace FarseerPhysics.SamplesFramework
                 // All fragment bodies exist from the start; shattering only repositions them and
                 // makes them dynamic, so no bodies are created inside the contact callback.
                 pieceArray[i] = BodyFactory.CreateRectangle(World,
-                            ConvertUnits.ToSimUnits(brickPiece1.Width / 2),
-                            ConvertUnits.ToSimUnits(brickPiece1.Height / 2), 1f);//moi manh co 1 body. dinh ra sau do 
+                            ConvertUnits.ToSimUnits(brickPieceTexture.Width / 2),
+                            ConvertUnits.ToSimUnits(brickPieceTexture.Height / 2), 1f);//moi manh co 1 body. dinh ra sau do 
             }
             // Only the first 10 of the 20 fragments ignore each other; the rest can still collide
             // among themselves.
@@ -118,19 +118,19 @@ namespace FarseerPhysics.SamplesFramework
 
             foreach (CircleObject circle in level.COs)
             {
-                Body rect = BodyFactory.CreateCircle(World,
+                Body bird = BodyFactory.CreateCircle(World,
                           ConvertUnits.ToSimUnits(15), 1f);
-                rect.BodyType = BodyType.Dynamic;
+                bird.BodyType = BodyType.Dynamic;
                 // Circles have radius 15 display units, so 15 is added to reach the center from
                 // the top-left corner.
-                rect.Position = ConvertUnits.ToSimUnits(new Vector2(circle.LeftTopPoint.X + 15f,
+                bird.Position = ConvertUnits.ToSimUnits(new Vector2(circle.LeftTopPoint.X + 15f,
                 circle.LeftTopPoint.Y + 15f) - Offset + changeXAML);
                 
-                rect.Restitution = 0.2f;
-                rect.Friction = 0.8f;
+                bird.Restitution = 0.2f;
+                bird.Friction = 0.8f;
                 for (int i = 0; i < pieceArray.Length; ++i)
-                    pieceArray[i].IgnoreCollisionWith(rect);
-                birds.Add(rect);
+                    pieceArray[i].IgnoreCollisionWith(bird);
+                birds.Add(bird);
             }
 
             pig = BodyFactory.CreateCircle(World, ConvertUnits.ToSimUnits(15), 1f);
@@ -226,15 +226,15 @@ namespace FarseerPhysics.SamplesFramework
                 {
                     // Two Random instances created together share a time-based seed, so their
                     // sequences match.
-                    Random ran = new Random();
-                    Random ranRotate = new Random();
+                    Random random = new Random();
+                    Random randomRotation = new Random();
                     // Each brick takes its own MAX_SIZE fragments, so earlier ones stay where
                     // they fell.
                     int first = brickPiece.Count;
                     for (int i = first; i < first + MAX_SIZE; ++i)
                     {
-                        float rotate = ConvertUnits.ToSimUnits(ranRotate.Next(-10, 10));
-                        Vector2 vec = ConvertUnits.ToSimUnits(new Vector2(ran.Next(-60, 60), ran.Next(-60, 60)));
+                        float rotate = ConvertUnits.ToSimUnits(randomRotation.Next(-10, 10));
+                        Vector2 vec = ConvertUnits.ToSimUnits(new Vector2(random.Next(-60, 60), random.Next(-60, 60)));
                         bricks.Remove(impulse.BodyB);
                         World.RemoveBody(impulse.BodyB);
                         // BodyB's position is still read after its removal from the world to place
@@ -245,26 +245,26 @@ namespace FarseerPhysics.SamplesFramework
                         pieceArray[i].Rotation = rotate;
                         pieceArray[i].AngularVelocity = 100;
                         pieceArray[i].BodyType = BodyType.Dynamic;
-                        OrientedBox or = new OrientedBox();
-                        or.LeftTopPoint = impulse.BodyB.Position + vec;
+                        OrientedBox piece = new OrientedBox();
+                        piece.LeftTopPoint = impulse.BodyB.Position + vec;
                         
-                        or.Size = new Vector2(brickPiece1.Width / 2, brickPiece1.Height/2);
+                        piece.Size = new Vector2(brickPieceTexture.Width / 2, brickPieceTexture.Height/2);
 
                         // Fragments get an OrientedBox so Draw can size them like bricks, at half
                         // the texture size.
-                        pieceArray[i].UserData = or;
+                        pieceArray[i].UserData = piece;
                         brickPiece.Add(pieceArray[i]);
                     }
                 }
                 if (pig == impulse.BodyB && bricks.Contains(impulse.BodyA))
                 {
-                    Random ran = new Random();
-                    Random ranRotate = new Random();
+                    Random random = new Random();
+                    Random randomRotation = new Random();
                     int first = brickPiece.Count;
                     for (int i = first; i < first + MAX_SIZE; ++i)
                     {
-                        float rotate = ConvertUnits.ToSimUnits(ranRotate.Next(-10, 10));
-                        Vector2 vec = ConvertUnits.ToSimUnits(new Vector2(ran.Next(-60, 60), ran.Next(-60, 60)));
+                        float rotate = ConvertUnits.ToSimUnits(randomRotation.Next(-10, 10));
+                        Vector2 vec = ConvertUnits.ToSimUnits(new Vector2(random.Next(-60, 60), random.Next(-60, 60)));
                         bricks.Remove(impulse.BodyA);
                         World.RemoveBody(impulse.BodyA);
                         pieceArray[i].Position = impulse.BodyA.Position + vec;
@@ -273,11 +273,11 @@ namespace FarseerPhysics.SamplesFramework
                         pieceArray[i].Rotation = rotate;
                         pieceArray[i].AngularVelocity = 100;
                         pieceArray[i].BodyType = BodyType.Dynamic;
-                        OrientedBox or = new OrientedBox();
-                        or.LeftTopPoint = impulse.BodyA.Position + vec;
-                        or.Size = new Vector2(brickPiece1.Width / 2, brickPiece1.Height / 2);
+                        OrientedBox piece = new OrientedBox();
+                        piece.LeftTopPoint = impulse.BodyA.Position + vec;
+                        piece.Size = new Vector2(brickPieceTexture.Width / 2, brickPieceTexture.Height / 2);
 
-                        pieceArray[i].UserData = or;
+                        pieceArray[i].UserData = piece;
                         brickPiece.Add(pieceArray[i]);
                     }
                 }
@@ -293,10 +293,10 @@ namespace FarseerPhysics.SamplesFramework
             // pivot has no direction and stays there.
             if (pivotDistance == Vector2.Zero)
                 return position;
-            float angle = MathHelper.Clamp(pivotDistance.Length(), 10, 60) / pivotDistance.Length();
+            float factor = MathHelper.Clamp(pivotDistance.Length(), 10, 60) / pivotDistance.Length();
 
-            pivotDistance.X *= angle;
-            pivotDistance.Y *= angle;
+            pivotDistance.X *= factor;
+            pivotDistance.Y *= factor;
 
             return PivitPoint - pivotDistance;
         }
@@ -318,9 +318,9 @@ namespace FarseerPhysics.SamplesFramework
             ScreenManager.SpriteBatch.Draw(grass, ConvertUnits.ToDisplayUnits(ground.Position), Color.White);
             foreach (Body body in brickPiece)
             {
-                ScreenManager.SpriteBatch.Draw(brickPiece1,
-                 ConvertUnits.ToDisplayUnits(body.Position), null, Color.White, body.Rotation, new Vector2(brickPiece1.Width * 0.5f, brickPiece1.Height * 0.5f),
-                 new Vector2(((OrientedBox)body.UserData).Size.X / brickPiece1.Width, ((OrientedBox)body.UserData).Size.Y / brickPiece1.Height), SpriteEffects.None, 0f);
+                ScreenManager.SpriteBatch.Draw(brickPieceTexture,
+                 ConvertUnits.ToDisplayUnits(body.Position), null, Color.White, body.Rotation, new Vector2(brickPieceTexture.Width * 0.5f, brickPieceTexture.Height * 0.5f),
+                 new Vector2(((OrientedBox)body.UserData).Size.X / brickPieceTexture.Width, ((OrientedBox)body.UserData).Size.Y / brickPieceTexture.Height), SpriteEffects.None, 0f);
             }
             foreach (Body body in bricks)
             {
