@@ -1,7 +1,9 @@
 using FarseerPhysics.SamplesFramework;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
+using Sample.data;
 namespace SampleV1
 {
     /// <summary>
@@ -30,7 +32,7 @@ namespace SampleV1
         private MenuButton level16;
         private MenuButton level17;
         private MenuButton level18;
-        private MenuButton Back2;
+        private MenuButton backButton;
         private Rectangle _viewport;
         private MouseDraw mouse;
         private Texture2D mouseTxt;
@@ -39,7 +41,7 @@ namespace SampleV1
         /// Declared for the selected stage's data; the handlers below pass the loaded LevelInfo
         /// straight to SetLevelInfo instead.
         /// </summary>
-        private Sample.data.LevelInfo level;
+        private LevelInfo level;
         /// <summary>
         /// All textures come from the screen manager's shared ContentManager, so assets already
         /// loaded elsewhere are returned from its cache instead of being read again.
@@ -89,7 +91,7 @@ namespace SampleV1
             this.level18 = new MenuButton(l18, false, new Vector2(650f, 400f), this);
             // The back button sits bottom-left, away from the grid, so it cannot overlap a stage
             // button.
-            this.Back2 = new MenuButton(back, false, new Vector2(50, 560f), this);
+            this.backButton = new MenuButton(back, false, new Vector2(50, 560f), this);
             this.mouse = new MouseDraw(this.mouseTxt);
             // The background is stretched over the whole viewport rectangle captured here. A later
             // change of back-buffer size is not picked up unless LoadContent runs again.
@@ -127,7 +129,7 @@ namespace SampleV1
                 this.level16.Collide(input.Cursor);
                 this.level17.Collide(input.Cursor);
                 this.level18.Collide(input.Cursor);
-                this.Back2.Collide(input.Cursor);
+                this.backButton.Collide(input.Cursor);
             }
             else
             {
@@ -149,7 +151,7 @@ namespace SampleV1
                 this.level16.Hover = false;
                 this.level17.Hover = false;
                 this.level18.Hover = false;
-                this.Back2.Hover = false;
+                this.backButton.Hover = false;
             }
             // Each stage fires on a press-then-release edge: the button was down last frame and is
             // up now. Back fires on any frame in which the left button is down while hovering.
@@ -161,11 +163,11 @@ namespace SampleV1
                 // The game keeps a single Screen01 instance. Every stage reuses it and only swaps
                 // its data and textures through SetLevelInfo.
                 Screen01 component = ((Game1)base.ScreenManager.Game).screen01;
-                Microsoft.Xna.Framework.Content.ContentManager content = base.ScreenManager.Content;
+                ContentManager content = base.ScreenManager.Content;
                 // Argument order is level data, background, grass, long grass, surface. Stages 1-6
                 // share the grass0/grass1 set, and each stage differs only in its "Level/NN"
                 // asset.
-                component.SetLevelInfo(content.Load<Sample.data.LevelInfo>("Level/01"), content.Load<Texture2D>("Background/background1"), content.Load<Texture2D>("Grass/grass0"), content.Load<Texture2D>("LongGrass/grass1"), content.Load<Texture2D>("Surface/grass0"));
+                component.SetLevelInfo(content.Load<LevelInfo>("Level/01"), content.Load<Texture2D>("Background/background1"), content.Load<Texture2D>("Grass/grass0"), content.Load<Texture2D>("LongGrass/grass1"), content.Load<Texture2D>("Surface/grass0"));
                 // Removing first keeps Screen01 from being listed twice if it is still registered
                 // from an earlier stage. AddScreen then starts it afresh with the new level info.
                 base.ScreenManager.RemoveScreen(component);
@@ -178,8 +180,8 @@ namespace SampleV1
             {
                 base.ExitScreen();
                 Screen01 component = ((Game1)base.ScreenManager.Game).screen01;
-                Microsoft.Xna.Framework.Content.ContentManager content = base.ScreenManager.Content;
-                component.SetLevelInfo(content.Load<Sample.data.LevelInfo>("Level/02"), content.Load<Texture2D>("Background/background1"), content.Load<Texture2D>("Grass/grass0"), content.Load<Texture2D>("LongGrass/grass1"), content.Load<Texture2D>("Surface/grass0"));
+                ContentManager content = base.ScreenManager.Content;
+                component.SetLevelInfo(content.Load<LevelInfo>("Level/02"), content.Load<Texture2D>("Background/background1"), content.Load<Texture2D>("Grass/grass0"), content.Load<Texture2D>("LongGrass/grass1"), content.Load<Texture2D>("Surface/grass0"));
                 base.ScreenManager.RemoveScreen(component);
                 base.ScreenManager.AddScreen(component);
             }
@@ -187,8 +189,8 @@ namespace SampleV1
             {
                 base.ExitScreen();
                 Screen01 component = ((Game1)base.ScreenManager.Game).screen01;
-                Microsoft.Xna.Framework.Content.ContentManager content = base.ScreenManager.Content;
-                component.SetLevelInfo(content.Load<Sample.data.LevelInfo>("Level/03"), content.Load<Texture2D>("Background/background1"), content.Load<Texture2D>("Grass/grass0"), content.Load<Texture2D>("LongGrass/grass1"), content.Load<Texture2D>("Surface/grass0"));
+                ContentManager content = base.ScreenManager.Content;
+                component.SetLevelInfo(content.Load<LevelInfo>("Level/03"), content.Load<Texture2D>("Background/background1"), content.Load<Texture2D>("Grass/grass0"), content.Load<Texture2D>("LongGrass/grass1"), content.Load<Texture2D>("Surface/grass0"));
                 base.ScreenManager.RemoveScreen(component);
                 base.ScreenManager.AddScreen(component);
             }
@@ -196,8 +198,8 @@ namespace SampleV1
             {
                 base.ExitScreen();
                 Screen01 component = ((Game1)base.ScreenManager.Game).screen01;
-                Microsoft.Xna.Framework.Content.ContentManager content = base.ScreenManager.Content;
-                component.SetLevelInfo(content.Load<Sample.data.LevelInfo>("Level/04"), content.Load<Texture2D>("Background/background1"), content.Load<Texture2D>("Grass/grass0"), content.Load<Texture2D>("LongGrass/grass1"), content.Load<Texture2D>("Surface/grass0"));
+                ContentManager content = base.ScreenManager.Content;
+                component.SetLevelInfo(content.Load<LevelInfo>("Level/04"), content.Load<Texture2D>("Background/background1"), content.Load<Texture2D>("Grass/grass0"), content.Load<Texture2D>("LongGrass/grass1"), content.Load<Texture2D>("Surface/grass0"));
                 base.ScreenManager.RemoveScreen(component);
                 base.ScreenManager.AddScreen(component);
             }
@@ -205,8 +207,8 @@ namespace SampleV1
             {
                 base.ExitScreen();
                 Screen01 component = ((Game1)base.ScreenManager.Game).screen01;
-                Microsoft.Xna.Framework.Content.ContentManager content = base.ScreenManager.Content;
-                component.SetLevelInfo(content.Load<Sample.data.LevelInfo>("Level/05"), content.Load<Texture2D>("Background/background1"), content.Load<Texture2D>("Grass/grass0"), content.Load<Texture2D>("LongGrass/grass1"), content.Load<Texture2D>("Surface/grass0"));
+                ContentManager content = base.ScreenManager.Content;
+                component.SetLevelInfo(content.Load<LevelInfo>("Level/05"), content.Load<Texture2D>("Background/background1"), content.Load<Texture2D>("Grass/grass0"), content.Load<Texture2D>("LongGrass/grass1"), content.Load<Texture2D>("Surface/grass0"));
                 base.ScreenManager.RemoveScreen(component);
                 base.ScreenManager.AddScreen(component);
             }
@@ -214,8 +216,8 @@ namespace SampleV1
             {
                 base.ExitScreen();
                 Screen01 component = ((Game1)base.ScreenManager.Game).screen01;
-                Microsoft.Xna.Framework.Content.ContentManager content = base.ScreenManager.Content;
-                component.SetLevelInfo(content.Load<Sample.data.LevelInfo>("Level/06"), content.Load<Texture2D>("Background/background1"), content.Load<Texture2D>("Grass/grass0"), content.Load<Texture2D>("LongGrass/grass1"), content.Load<Texture2D>("Surface/grass0"));
+                ContentManager content = base.ScreenManager.Content;
+                component.SetLevelInfo(content.Load<LevelInfo>("Level/06"), content.Load<Texture2D>("Background/background1"), content.Load<Texture2D>("Grass/grass0"), content.Load<Texture2D>("LongGrass/grass1"), content.Load<Texture2D>("Surface/grass0"));
                 base.ScreenManager.RemoveScreen(component);
                 base.ScreenManager.AddScreen(component);
             }
@@ -223,10 +225,10 @@ namespace SampleV1
             {
                 base.ExitScreen();
                 Screen01 component = ((Game1)base.ScreenManager.Game).screen01;
-                Microsoft.Xna.Framework.Content.ContentManager content = base.ScreenManager.Content;
+                ContentManager content = base.ScreenManager.Content;
                 // Stages 7-10 switch to the Grass/03, LongGrass/02 and Surface/04 scenery set
                 // while keeping background1.
-                component.SetLevelInfo(content.Load<Sample.data.LevelInfo>("Level/07"), content.Load<Texture2D>("Background/background1"), content.Load<Texture2D>("Grass/03"), content.Load<Texture2D>("LongGrass/02"), content.Load<Texture2D>("Surface/04"));
+                component.SetLevelInfo(content.Load<LevelInfo>("Level/07"), content.Load<Texture2D>("Background/background1"), content.Load<Texture2D>("Grass/03"), content.Load<Texture2D>("LongGrass/02"), content.Load<Texture2D>("Surface/04"));
                 base.ScreenManager.RemoveScreen(component);
                 base.ScreenManager.AddScreen(component);
             }
@@ -234,8 +236,8 @@ namespace SampleV1
             {
                 base.ExitScreen();
                 Screen01 component = ((Game1)base.ScreenManager.Game).screen01;
-                Microsoft.Xna.Framework.Content.ContentManager content = base.ScreenManager.Content;
-                component.SetLevelInfo(content.Load<Sample.data.LevelInfo>("Level/08"), content.Load<Texture2D>("Background/background1"), content.Load<Texture2D>("Grass/03"), content.Load<Texture2D>("LongGrass/02"), content.Load<Texture2D>("Surface/04"));
+                ContentManager content = base.ScreenManager.Content;
+                component.SetLevelInfo(content.Load<LevelInfo>("Level/08"), content.Load<Texture2D>("Background/background1"), content.Load<Texture2D>("Grass/03"), content.Load<Texture2D>("LongGrass/02"), content.Load<Texture2D>("Surface/04"));
                 base.ScreenManager.RemoveScreen(component);
                 base.ScreenManager.AddScreen(component);
             }
@@ -243,8 +245,8 @@ namespace SampleV1
             {
                 base.ExitScreen();
                 Screen01 component = ((Game1)base.ScreenManager.Game).screen01;
-                Microsoft.Xna.Framework.Content.ContentManager content = base.ScreenManager.Content;
-                component.SetLevelInfo(content.Load<Sample.data.LevelInfo>("Level/09"), content.Load<Texture2D>("Background/background1"), content.Load<Texture2D>("Grass/03"), content.Load<Texture2D>("LongGrass/02"), content.Load<Texture2D>("Surface/04"));
+                ContentManager content = base.ScreenManager.Content;
+                component.SetLevelInfo(content.Load<LevelInfo>("Level/09"), content.Load<Texture2D>("Background/background1"), content.Load<Texture2D>("Grass/03"), content.Load<Texture2D>("LongGrass/02"), content.Load<Texture2D>("Surface/04"));
                 base.ScreenManager.RemoveScreen(component);
                 base.ScreenManager.AddScreen(component);
             }
@@ -252,8 +254,8 @@ namespace SampleV1
             {
                 base.ExitScreen();
                 Screen01 component = ((Game1)base.ScreenManager.Game).screen01;
-                Microsoft.Xna.Framework.Content.ContentManager content = base.ScreenManager.Content;
-                component.SetLevelInfo(content.Load<Sample.data.LevelInfo>("Level/10"), content.Load<Texture2D>("Background/background1"), content.Load<Texture2D>("Grass/03"), content.Load<Texture2D>("LongGrass/02"), content.Load<Texture2D>("Surface/04"));
+                ContentManager content = base.ScreenManager.Content;
+                component.SetLevelInfo(content.Load<LevelInfo>("Level/10"), content.Load<Texture2D>("Background/background1"), content.Load<Texture2D>("Grass/03"), content.Load<Texture2D>("LongGrass/02"), content.Load<Texture2D>("Surface/04"));
                 base.ScreenManager.RemoveScreen(component);
                 base.ScreenManager.AddScreen(component);
             }
@@ -261,9 +263,9 @@ namespace SampleV1
             {
                 base.ExitScreen();
                 Screen01 component = ((Game1)base.ScreenManager.Game).screen01;
-                Microsoft.Xna.Framework.Content.ContentManager content = base.ScreenManager.Content;
+                ContentManager content = base.ScreenManager.Content;
                 // Stages 11-14 use the Grass/29, LongGrass/15 and Surface/18 scenery set.
-                component.SetLevelInfo(content.Load<Sample.data.LevelInfo>("Level/11"), content.Load<Texture2D>("Background/background1"), content.Load<Texture2D>("Grass/29"), content.Load<Texture2D>("LongGrass/15"), content.Load<Texture2D>("Surface/18"));
+                component.SetLevelInfo(content.Load<LevelInfo>("Level/11"), content.Load<Texture2D>("Background/background1"), content.Load<Texture2D>("Grass/29"), content.Load<Texture2D>("LongGrass/15"), content.Load<Texture2D>("Surface/18"));
                 base.ScreenManager.RemoveScreen(component);
                 base.ScreenManager.AddScreen(component);
             }
@@ -271,10 +273,10 @@ namespace SampleV1
             {
                 base.ExitScreen();
                 Screen01 component = ((Game1)base.ScreenManager.Game).screen01;
-                Microsoft.Xna.Framework.Content.ContentManager content = base.ScreenManager.Content;
+                ContentManager content = base.ScreenManager.Content;
                 // From stage 12 onward the background path is written with a double slash; it
                 // names the same background asset family as the earlier stages.
-                component.SetLevelInfo(content.Load<Sample.data.LevelInfo>("Level/12"), content.Load<Texture2D>("Background//background1"), content.Load<Texture2D>("Grass/29"), content.Load<Texture2D>("LongGrass/15"), content.Load<Texture2D>("Surface/18"));
+                component.SetLevelInfo(content.Load<LevelInfo>("Level/12"), content.Load<Texture2D>("Background//background1"), content.Load<Texture2D>("Grass/29"), content.Load<Texture2D>("LongGrass/15"), content.Load<Texture2D>("Surface/18"));
                 base.ScreenManager.RemoveScreen(component);
                 base.ScreenManager.AddScreen(component);
             }
@@ -282,8 +284,8 @@ namespace SampleV1
             {
                 base.ExitScreen();
                 Screen01 component = ((Game1)base.ScreenManager.Game).screen01;
-                Microsoft.Xna.Framework.Content.ContentManager content = base.ScreenManager.Content;
-                component.SetLevelInfo(content.Load<Sample.data.LevelInfo>("Level/13"), content.Load<Texture2D>("Background//background1"), content.Load<Texture2D>("Grass/29"), content.Load<Texture2D>("LongGrass/15"), content.Load<Texture2D>("Surface/18"));
+                ContentManager content = base.ScreenManager.Content;
+                component.SetLevelInfo(content.Load<LevelInfo>("Level/13"), content.Load<Texture2D>("Background//background1"), content.Load<Texture2D>("Grass/29"), content.Load<Texture2D>("LongGrass/15"), content.Load<Texture2D>("Surface/18"));
                 base.ScreenManager.RemoveScreen(component);
                 base.ScreenManager.AddScreen(component);
             }
@@ -291,8 +293,8 @@ namespace SampleV1
             {
                 base.ExitScreen();
                 Screen01 component = ((Game1)base.ScreenManager.Game).screen01;
-                Microsoft.Xna.Framework.Content.ContentManager content = base.ScreenManager.Content;
-                component.SetLevelInfo(content.Load<Sample.data.LevelInfo>("Level/14"), content.Load<Texture2D>("Background//background1"), content.Load<Texture2D>("Grass/29"), content.Load<Texture2D>("LongGrass/15"), content.Load<Texture2D>("Surface/18"));
+                ContentManager content = base.ScreenManager.Content;
+                component.SetLevelInfo(content.Load<LevelInfo>("Level/14"), content.Load<Texture2D>("Background//background1"), content.Load<Texture2D>("Grass/29"), content.Load<Texture2D>("LongGrass/15"), content.Load<Texture2D>("Surface/18"));
                 base.ScreenManager.RemoveScreen(component);
                 base.ScreenManager.AddScreen(component);
             }
@@ -300,9 +302,9 @@ namespace SampleV1
             {
                 base.ExitScreen();
                 Screen01 component = ((Game1)base.ScreenManager.Game).screen01;
-                Microsoft.Xna.Framework.Content.ContentManager content = base.ScreenManager.Content;
+                ContentManager content = base.ScreenManager.Content;
                 // Stages 15-18 keep Grass/29 but switch to LongGrass/210 and Surface/211.
-                component.SetLevelInfo(content.Load<Sample.data.LevelInfo>("Level/15"), content.Load<Texture2D>("Background//background1"), content.Load<Texture2D>("Grass/29"), content.Load<Texture2D>("LongGrass/210"), content.Load<Texture2D>("Surface/211"));
+                component.SetLevelInfo(content.Load<LevelInfo>("Level/15"), content.Load<Texture2D>("Background//background1"), content.Load<Texture2D>("Grass/29"), content.Load<Texture2D>("LongGrass/210"), content.Load<Texture2D>("Surface/211"));
                 base.ScreenManager.RemoveScreen(component);
                 base.ScreenManager.AddScreen(component);
             }
@@ -310,8 +312,8 @@ namespace SampleV1
             {
                 base.ExitScreen();
                 Screen01 component = ((Game1)base.ScreenManager.Game).screen01;
-                Microsoft.Xna.Framework.Content.ContentManager content = base.ScreenManager.Content;
-                component.SetLevelInfo(content.Load<Sample.data.LevelInfo>("Level/16"), content.Load<Texture2D>("Background//background1"), content.Load<Texture2D>("Grass/29"), content.Load<Texture2D>("LongGrass/210"), content.Load<Texture2D>("Surface/211"));
+                ContentManager content = base.ScreenManager.Content;
+                component.SetLevelInfo(content.Load<LevelInfo>("Level/16"), content.Load<Texture2D>("Background//background1"), content.Load<Texture2D>("Grass/29"), content.Load<Texture2D>("LongGrass/210"), content.Load<Texture2D>("Surface/211"));
                 base.ScreenManager.RemoveScreen(component);
                 base.ScreenManager.AddScreen(component);
             }
@@ -319,8 +321,8 @@ namespace SampleV1
             {
                 base.ExitScreen();
                 Screen01 component = ((Game1)base.ScreenManager.Game).screen01;
-                Microsoft.Xna.Framework.Content.ContentManager content = base.ScreenManager.Content;
-                component.SetLevelInfo(content.Load<Sample.data.LevelInfo>("Level/17"), content.Load<Texture2D>("Background//background1"), content.Load<Texture2D>("Grass/29"), content.Load<Texture2D>("LongGrass/210"), content.Load<Texture2D>("Surface/211"));
+                ContentManager content = base.ScreenManager.Content;
+                component.SetLevelInfo(content.Load<LevelInfo>("Level/17"), content.Load<Texture2D>("Background//background1"), content.Load<Texture2D>("Grass/29"), content.Load<Texture2D>("LongGrass/210"), content.Load<Texture2D>("Surface/211"));
                 base.ScreenManager.RemoveScreen(component);
                 base.ScreenManager.AddScreen(component);
             }
@@ -328,14 +330,14 @@ namespace SampleV1
             {
                 base.ExitScreen();
                 Screen01 component = ((Game1)base.ScreenManager.Game).screen01;
-                Microsoft.Xna.Framework.Content.ContentManager content = base.ScreenManager.Content;
-                component.SetLevelInfo(content.Load<Sample.data.LevelInfo>("Level/18"), content.Load<Texture2D>("Background//background1"), content.Load<Texture2D>("Grass/29"), content.Load<Texture2D>("LongGrass/210"), content.Load<Texture2D>("Surface/211"));
+                ContentManager content = base.ScreenManager.Content;
+                component.SetLevelInfo(content.Load<LevelInfo>("Level/18"), content.Load<Texture2D>("Background//background1"), content.Load<Texture2D>("Grass/29"), content.Load<Texture2D>("LongGrass/210"), content.Load<Texture2D>("Surface/211"));
                 base.ScreenManager.RemoveScreen(component);
                 base.ScreenManager.AddScreen(component);
             }
             // Back leaves for a newly created Man3 menu instead of a shared instance, so that
             // menu's state is rebuilt each time.
-            if (this.Back2.Hover && (state.LeftButton == ButtonState.Pressed))
+            if (this.backButton.Hover && (state.LeftButton == ButtonState.Pressed))
             {
                 base.ExitScreen();
                 base.ScreenManager.AddScreen(new Man3());
@@ -375,7 +377,7 @@ namespace SampleV1
             this.level16.Update(gameTime);
             this.level17.Update(gameTime);
             this.level18.Update(gameTime);
-            this.Back2.Update(gameTime);
+            this.backButton.Update(gameTime);
         }
 
         /// <summary>
@@ -404,7 +406,7 @@ namespace SampleV1
             this.level16.Draw();
             this.level17.Draw();
             this.level18.Draw();
-            this.Back2.Draw();
+            this.backButton.Draw();
             this.mouse.Draw(gameTime, base.ScreenManager.SpriteBatch);
             base.ScreenManager.SpriteBatch.End();
         }

@@ -17,7 +17,7 @@ namespace FarseerPhysics.SamplesFramework
         private MenuButton selectman03;
         private MenuButton selectman04;
         private MenuButton Golden_egg;
-        private MenuButton Back1;
+        private MenuButton backButton;
         public bool flag = false;
 
         private Rectangle _viewport;
@@ -54,7 +54,7 @@ namespace FarseerPhysics.SamplesFramework
 
             Golden_egg = new MenuButton(Image_Golden_egg, false, new Vector2(400, 480), this);
 
-            Back1 = new MenuButton(Image_Back, false, new Vector2(50, 560), this);
+            backButton = new MenuButton(Image_Back, false, new Vector2(50, 560), this);
 
             Viewport viewport = ScreenManager.GraphicsDevice.Viewport;
             // Bounds are cached at load, and the background is stretched to them in Draw.
@@ -71,7 +71,7 @@ namespace FarseerPhysics.SamplesFramework
                 selectman03.Collide(input.Cursor);
                 selectman04.Collide(input.Cursor);
                 Golden_egg.Collide(input.Cursor);
-                Back1.Collide(input.Cursor);
+                backButton.Collide(input.Cursor);
 
             }
             else
@@ -83,7 +83,7 @@ namespace FarseerPhysics.SamplesFramework
                 selectman03.Hover = false;
                 selectman04.Hover = false;
                 Golden_egg.Hover = false;
-                Back1.Hover = false;
+                backButton.Hover = false;
             }
 
             // This checks that the button is held down, not a new click, so any frame with the
@@ -109,7 +109,7 @@ namespace FarseerPhysics.SamplesFramework
             }
 
             // Back takes only a new press: the level select's Back lies over it.
-            if (Back1.Hover && input.IsNewLeftButtonPress())
+            if (backButton.Hover && input.IsNewLeftButtonPress())
             {
                 ExitScreen();
                 ScreenManager.AddScreen(new BackgroundScreen());
@@ -129,7 +129,7 @@ namespace FarseerPhysics.SamplesFramework
             selectman03.Update(gameTime);
             selectman04.Update(gameTime);
             Golden_egg.Update(gameTime);
-            Back1.Update(gameTime);
+            backButton.Update(gameTime);
         }
 
         public override void Draw(GameTime gameTime)
@@ -143,7 +143,7 @@ namespace FarseerPhysics.SamplesFramework
             selectman03.Draw();
             selectman04.Draw();
             Golden_egg.Draw();
-            Back1.Draw();
+            backButton.Draw();
 
             ScreenManager.SpriteBatch.End();
         }
