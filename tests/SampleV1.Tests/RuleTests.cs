@@ -146,7 +146,7 @@ namespace SampleV1.Tests
             for (int i = 0; i < 4; ++i)
                 smoke.Update(Elapsed(301));
             smoke.Update(Elapsed(300));
-            Assert.Equal(0, Field<int>(smoke, "i"));
+            Assert.Equal(0, Field<int>(smoke, "row"));
             Assert.True(smoke.isVisible);
             smoke.Update(Elapsed(301));
             Assert.False(smoke.isVisible);

@@ -26,7 +26,7 @@ namespace SampleV1.gameklazz
         /// Current frame row. It counts down from 4 to 0, so five frames at 300 ms last about 1.5
         /// s.
         /// </summary>
-        private int i = 4;
+        private int row = 4;
 
         public Smoke(Texture2D _smokeTexture, Vector2 _position)
         {
@@ -46,8 +46,8 @@ namespace SampleV1.gameklazz
             {
                 // Time past the 300 ms mark is dropped rather than carried into the next frame.
                 timeSinceLastFrame = 0;
-                i--;
-                if (i < 0)
+                row--;
+                if (row < 0)
                 {
                     // Clearing the texture stops drawing, and isVisible tells the owner it can
                     // discard the puff.
@@ -59,12 +59,12 @@ namespace SampleV1.gameklazz
 
         public void Draw(GameTime gameTime, SpriteBatch spriteBatch)
         {
-            // Row i of the strip, so the texture needs at least five rows of 119 px.
+            // The current row of the strip, so the texture needs at least five rows of 119 px.
             if (smokeTexture != null)
             spriteBatch.Draw(
                 smokeTexture,
                 new Vector2(Position.X - Size.X / 2, Position.Y - Size.Y / 2),
-                new Rectangle(0, FrameSize.Y * i, FrameSize.X, FrameSize.Y),
+                new Rectangle(0, FrameSize.Y * row, FrameSize.X, FrameSize.Y),
                 Color.White,
                 0,
                 Vector2.Zero,

@@ -20,9 +20,9 @@ namespace SampleV1.gameklazz
         /// Static, so every instance shares the viewport of the last one constructed.
         /// </summary>
         private static Viewport viewport;
-        private Rectangle[] rectangle = new Rectangle[3];
-        private Rectangle[] rectangle1 = new Rectangle[3];
-        private Rectangle[] rectangle2 = new Rectangle[3];
+        private Rectangle[] topRectangles = new Rectangle[3];
+        private Rectangle[] middleRectangles = new Rectangle[3];
+        private Rectangle[] bottomRectangles = new Rectangle[3];
         int offset = 0;
         public fontBackground(Texture2D _topTexture,Texture2D _middleTexture,Texture2D _bottomTexture,GraphicsDevice graphics)
         {
@@ -40,27 +40,27 @@ namespace SampleV1.gameklazz
             {
                 // Rebuilt on every draw from minus half the viewport size; the top layer ignores
                 // offset.
-                rectangle[i] = new Rectangle(-viewport.Bounds.Width / 2 + 450 * i-100, -viewport.Bounds.Height / 2 - 150, 450, 550);
+                topRectangles[i] = new Rectangle(-viewport.Bounds.Width / 2 + 450 * i-100, -viewport.Bounds.Height / 2 - 150, 450, 550);
                 // Middle moves by 2*offset and bottom by offset: at offset 70 they shift 140 and
                 // 70 pixels.
-                rectangle1[i] = new Rectangle(-viewport.Bounds.Width / 2 - 150 + 500 * i+2*offset - 100, -viewport.Bounds.Height / 2 + 400, 500, 250);
-                rectangle2[i] = new Rectangle(-viewport.Bounds.Width / 2 - 150 + 500 * i + offset - 100, -viewport.Bounds.Height / 2 + 600, 500, 230);
+                middleRectangles[i] = new Rectangle(-viewport.Bounds.Width / 2 - 150 + 500 * i+2*offset - 100, -viewport.Bounds.Height / 2 + 400, 500, 250);
+                bottomRectangles[i] = new Rectangle(-viewport.Bounds.Width / 2 - 150 + 500 * i + offset - 100, -viewport.Bounds.Height / 2 + 600, 500, 230);
             }
            
             // Offset changes after the rectangles are built, so a key press shows on the next
             // frame.
             KeyboardState currentKeyboardState = Keyboard.GetState();
-            if (currentKeyboardState.IsKeyDown(Microsoft.Xna.Framework.Input.Keys.PageDown)) offset++;
-            if (currentKeyboardState.IsKeyDown(Microsoft.Xna.Framework.Input.Keys.PageUp)) offset--;
+            if (currentKeyboardState.IsKeyDown(Keys.PageDown)) offset++;
+            if (currentKeyboardState.IsKeyDown(Keys.PageUp)) offset--;
             // Offset is held within 0 to 70.
             if (offset < 0) offset = 0;
             if (offset > 70) offset = 70;
 
             for (int i = 0; i < 3; i++)
             {
-                spriteBatch.Draw(topTexture, rectangle[i], Microsoft.Xna.Framework.Color.White);
-                spriteBatch.Draw(middleTexture, rectangle1[i], Microsoft.Xna.Framework.Color.White);
-                spriteBatch.Draw(bottomTexture, rectangle2[i], Microsoft.Xna.Framework.Color.White);
+                spriteBatch.Draw(topTexture, topRectangles[i], Color.White);
+                spriteBatch.Draw(middleTexture, middleRectangles[i], Color.White);
+                spriteBatch.Draw(bottomTexture, bottomRectangles[i], Color.White);
             }
         }
     }
