@@ -121,7 +121,7 @@ namespace SampleV1
 
         /// <summary>
         /// Updated only while a bird is active, because HandleInput returns early when activeBird
-        /// is null.
+        /// is null, and only with a release or a press begun on this screen.
         /// </summary>
         MouseState mouseStateLastFrame;
 
@@ -344,7 +344,8 @@ namespace SampleV1
                 return;
 
             // trường hợp bird được in lên màn hình vẫn chưa thả, bird có theo chuột
-            if (mouseState.LeftButton == ButtonState.Pressed && activeBird.Body.BodyType == BodyType.Static)
+            if (mouseState.LeftButton == ButtonState.Pressed && activeBird.Body.BodyType == BodyType.Static
+                && (input.IsNewLeftButtonPress() || mouseStateLastFrame.LeftButton == ButtonState.Pressed))
             {
                 isDraw = false;
                     activeBird.Body.Position = 
@@ -418,7 +419,9 @@ namespace SampleV1
             }
             
 
-            mouseStateLastFrame = mouseState;
+            // A press held since the screen before is not saved, so it neither drags nor launches.
+            if (mouseState.LeftButton == ButtonState.Released || input.IsNewLeftButtonPress())
+                mouseStateLastFrame = mouseState;
 
             // step the world forward
             World.Step((float)Math.Min(gameTime.ElapsedGameTime.TotalSeconds, (1f / 30f)));

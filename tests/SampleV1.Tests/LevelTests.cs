@@ -138,10 +138,14 @@ namespace SampleV1.Tests
         {
             int birdsAfterSpace = 0, shifted = 0, shiftedBack = 0, toolbarWidth = 0;
             string[] opened = new string[3];
+            bool[] standAsLoaded = new bool[2];
             Screen01 replaced = null;
             Run((game, frame) =>
             {
                 Screen01 screen = (Screen01)Screens(game).LastOrDefault(s => s is Screen01);
+                // After each Replay's release: level 2's three birds, the active one still static.
+                bool standing = screen != null && List<Bird>(screen, "birdList").Count == 3
+                    && Field<Bird>(screen, "activeBird").Body.BodyType == BodyType.Static;
                 switch (frame)
                 {
                     case 5: Open(game, game.Content.Load<LevelInfo>("Level/02")); break;
@@ -154,12 +158,12 @@ namespace SampleV1.Tests
                     case 55: replaced = screen; Press(150, 40); break;
                     case 57: replaced = screen == replaced ? null : screen; break;
                     case 58: Release(); break;
-                    case 59: opened[0] = screen == replaced && screen != game.screen01 && List<Pig>(screen, "pigList").Count == 1 ? "Replay" : "none"; break;
+                    case 59: opened[0] = screen == replaced && screen != game.screen01 && List<Pig>(screen, "pigList").Count == 1 ? "Replay" : "none"; standAsLoaded[0] = standing; break;
                     case 60: Key("b", true); break;
                     case 61: Key("b", false); break;
                     case 100: toolbarWidth = Field<Rectangle>(Field<Toolbar>(screen, "toolbar"), "rect").Width; replaced = screen; Press(135, 200); break;
-                    case 101: Release(); break;
-                    case 103: opened[1] = Top(game) is Screen01 && Top(game) != replaced ? "toolbar replay" : "none"; break;
+                    case 103: Release(); break;
+                    case 104: opened[1] = Top(game) is Screen01 && Top(game) != replaced ? "toolbar replay" : "none"; standAsLoaded[1] = standing; break;
                     case 105: Key("b", true); break;
                     case 106: Key("b", false); break;
                     case 140: Press(135, 400); break;
@@ -173,6 +177,7 @@ namespace SampleV1.Tests
             Assert.InRange(shiftedBack, 0, shifted - 5);
             Assert.Equal(270, toolbarWidth);
             Assert.Equal(new[] { "Replay", "toolbar replay", "BackgroundScreen" }, opened);
+            Assert.Equal(new[] { true, true }, standAsLoaded);
         }
 
         [Fact]
