@@ -164,6 +164,9 @@ namespace SampleV1
             smokeList = new List<Smoke>();
             scoreList = new List<Score>();
             Score.currentScore = 0;
+            // The shared Game1.screen01 comes back for each stage, so the press that left it last
+            // time is forgotten.
+            mouseStateLastFrame = new MouseState();
 
             masterTexture = new MasterTexture(this.ScreenManager.Content);
 

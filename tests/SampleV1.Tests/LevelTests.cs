@@ -184,7 +184,7 @@ namespace SampleV1.Tests
         public void ToolbarSelectOpensTheLevelSelect()
         {
             string opened = null;
-            bool stayed = false;
+            bool stayed = false, standsAsLoaded = false;
             Run((game, frame) =>
             {
                 if (frame == 5)
@@ -207,10 +207,20 @@ namespace SampleV1.Tests
                     Release();
                 if (frame == 159)
                     opened = Top(game).GetType().Name;
-                return frame < 159;
+                // The first stage opens the shared level screen again: the press that left it
+                // launches no bird of level 1.
+                if (frame == 165)
+                    Press(150, 200);
+                if (frame == 166)
+                    Release();
+                if (frame == 169)
+                    standsAsLoaded = Top(game) == game.screen01 && List<Bird>(game.screen01, "birdList").Count == 3
+                        && Field<Bird>(game.screen01, "activeBird").Body.BodyType == BodyType.Static;
+                return frame < 169;
             });
             Assert.True(stayed);
             Assert.Equal("Select_Level", opened);
+            Assert.True(standsAsLoaded);
         }
     }
 }
