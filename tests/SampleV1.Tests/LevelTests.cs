@@ -36,6 +36,15 @@ namespace SampleV1.Tests
             return Field<List<T>>(screen, name);
         }
 
+        /// <summary>
+        /// The level's three birds are all there and the active one is still static: no press
+        /// launched one.
+        /// </summary>
+        private static bool StandsAsLoaded(Screen01 screen)
+        {
+            return List<Bird>(screen, "birdList").Count == 3 && Field<Bird>(screen, "activeBird").Body.BodyType == BodyType.Static;
+        }
+
         [Fact]
         public void EveryLevelBuildsWhatItsFileDescribesAndTogetherTheyUseEveryKindOfBrick()
         {
@@ -143,9 +152,6 @@ namespace SampleV1.Tests
             Run((game, frame) =>
             {
                 Screen01 screen = (Screen01)Screens(game).LastOrDefault(s => s is Screen01);
-                // After each Replay's release: level 2's three birds, the active one still static.
-                bool standing = screen != null && List<Bird>(screen, "birdList").Count == 3
-                    && Field<Bird>(screen, "activeBird").Body.BodyType == BodyType.Static;
                 switch (frame)
                 {
                     case 5: Open(game, game.Content.Load<LevelInfo>("Level/02")); break;
@@ -158,12 +164,12 @@ namespace SampleV1.Tests
                     case 55: replaced = screen; Press(150, 40); break;
                     case 57: replaced = screen == replaced ? null : screen; break;
                     case 58: Release(); break;
-                    case 59: opened[0] = screen == replaced && screen != game.screen01 && List<Pig>(screen, "pigList").Count == 1 ? "Replay" : "none"; standAsLoaded[0] = standing; break;
+                    case 59: opened[0] = screen == replaced && screen != game.screen01 && List<Pig>(screen, "pigList").Count == 1 ? "Replay" : "none"; standAsLoaded[0] = StandsAsLoaded(screen); break;
                     case 60: Key("b", true); break;
                     case 61: Key("b", false); break;
                     case 100: toolbarWidth = Field<Rectangle>(Field<Toolbar>(screen, "toolbar"), "rect").Width; replaced = screen; Press(135, 200); break;
                     case 103: Release(); break;
-                    case 104: opened[1] = Top(game) is Screen01 && Top(game) != replaced ? "toolbar replay" : "none"; standAsLoaded[1] = standing; break;
+                    case 104: opened[1] = Top(game) is Screen01 && Top(game) != replaced ? "toolbar replay" : "none"; standAsLoaded[1] = StandsAsLoaded(screen); break;
                     case 105: Key("b", true); break;
                     case 106: Key("b", false); break;
                     case 140: Press(135, 400); break;
@@ -214,8 +220,7 @@ namespace SampleV1.Tests
                 if (frame == 166)
                     Release();
                 if (frame == 169)
-                    standsAsLoaded = Top(game) == game.screen01 && List<Bird>(game.screen01, "birdList").Count == 3
-                        && Field<Bird>(game.screen01, "activeBird").Body.BodyType == BodyType.Static;
+                    standsAsLoaded = Top(game) == game.screen01 && StandsAsLoaded(game.screen01);
                 return frame < 169;
             });
             Assert.True(stayed);
